@@ -222,7 +222,7 @@ namespace Lorronix.Mastodon
 		private static readonly Image imgSensitive = Resources.sensitive;
 		private static readonly Image icoPixiv = Resources.pixiv;
 
-		public ControlInstanceView(IPrimary summary, IImageAccess iImageAccess, PaoInstance paoInstance, eTabType tabType, PrefCommon prefCommon)
+		public ControlInstanceView(IPrimary primary, IImageAccess iImageAccess, PaoInstance paoInstance, eTabType tabType, PrefCommon prefCommon)
 		{
 			InitializeComponent();
 
@@ -241,7 +241,7 @@ namespace Lorronix.Mastodon
 			}
 			lblStatus.Text = string.Empty;
 			optHome.Checked = true;
-			this.iPrimary = summary;
+			this.iPrimary = primary;
 			this.iImageAccess = iImageAccess;
 			this.paoInstance = paoInstance;
 			this.prefCommon = prefCommon;

@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace Lorronix
+{
+	public interface IImageAccess
+	{
+		Image GetCachedImage(string url);
+	}
+}

@@ -1,0 +1,11 @@
+namespace Lorronix.Mastodon
+{
+	public class MentionClass
+	{
+		public long id;
+		public string acct;
+		public string url;
+
+		public string unique_acct => AccountClass.UniqueAcct(acct, url);
+	}
+}

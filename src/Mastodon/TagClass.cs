@@ -1,0 +1,8 @@
+namespace Lorronix.Mastodon
+{
+	public class TagClass
+	{
+		public string name;
+		public string url;
+	}
+}
