@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -11,6 +12,19 @@ namespace Lorronix
 		public event OwnerDrawEventHandler OwnerDraw;
 
 		public string Placeholder { get; set; }
+
+		// What is drawn over the box may depend on the focus.
+		protected override void OnGotFocus(EventArgs e)
+		{
+			base.OnGotFocus(e);
+			Invalidate();
+		}
+
+		protected override void OnLostFocus(EventArgs e)
+		{
+			base.OnLostFocus(e);
+			Invalidate();
+		}
 
 		protected override void WndProc(ref Message m)
 		{

@@ -178,7 +178,9 @@ namespace Lorronix.Tests
 
 		public T Get<T>(string name) => Get<T>(main, name);
 
-		public void Click(string item) => Get<ToolStripItem>(item).PerformClick();
+		public void Click(string item) => Click(main, item);
+
+		public static void Click(object owner, string item) => Get<ToolStripItem>(owner, item).PerformClick();
 
 		public ControlInstanceView Tab(int index) => (ControlInstanceView)main.tabCtrl.TabPages[index].Tag;
 
@@ -189,6 +191,7 @@ namespace Lorronix.Tests
 		/// <summary>Selects the toot in the list and opens its menu, as a right click does.</summary>
 		public ContextMenuStrip Select(ControlInstanceView view, Func<StatusClass, bool> which)
 		{
+			main.tabCtrl.SelectedTab = (TabPage)view.Parent;
 			var list = Get<ListView>(view, "lvwToots");
 			list.SelectedIndices.Clear();
 			list.Items.Cast<ListViewItem>().First(i => which(((ControlInstanceView.RecordInfo)i.Tag).status)).Selected = true;

@@ -1326,10 +1326,6 @@ namespace Lorronix.Mastodon
 			if (disposing && (components != null)){
 				components.Dispose();
 
-				brushMyAccount.Dispose();
-				lightBlue.Dispose();
-				suserBrush.Dispose();
-
 				if (connection != null){
 					connection.Dispose();
 					connection = null;
