@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 
@@ -24,6 +25,12 @@ namespace Lorronix
 			}
 			lastSearch = DateTime.Now;
 			return false;
+		}
+
+		/// <summary>Opens a web address in the browser. Mono's shell execute opens no address, so there the desktop's xdg-open is asked.</summary>
+		public static void OpenUrl(string url)
+		{
+			Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo("xdg-open", $"\"{url}\"") : new ProcessStartInfo(url));
 		}
 
 		[STAThread]

@@ -51,7 +51,6 @@ namespace Lorronix
 			this.Controls.Add(this.txtLicense);
 			this.MinimumSize = new System.Drawing.Size(300, 200);
 			this.Name = "frmLicenseInfo";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "ライセンス情報";
 			this.ResumeLayout(false);
 			this.PerformLayout();

@@ -622,7 +622,7 @@ namespace Lorronix
 
         private void cmdShowMstdn_Click(object sender, EventArgs e)
         {
-            Process.Start("https://contact.example/paopao");
+            Program.OpenUrl("https://contact.example/paopao");
         }
 
         private void tabCtrl_SelectedIndexChanged(object sender, EventArgs e)
@@ -1245,7 +1245,7 @@ namespace Lorronix
 
         private void cmdAmazon_Click(object sender, EventArgs e)
         {
-            Process.Start("https://www.amazon.co.jp/?&tag=YOUR_ASSOCIATE_TAG");
+            Program.OpenUrl("https://www.amazon.co.jp/?&tag=YOUR_ASSOCIATE_TAG");
         }
 
         private void tabCtrl_MouseClick(object sender, MouseEventArgs e)
@@ -1277,7 +1277,7 @@ namespace Lorronix
             if (view == null) return;
 
             var instanceName = view.paoInstance.name;
-            Process.Start(string.Format("https://{0}", instanceName));
+            Program.OpenUrl(new StreamingClass.AuthenticateClass() { server = instanceName }.BaseUrl);
         }
 
         private void cmdRemoveCachedAvatarImage_Click(object sender, EventArgs e)

@@ -71,6 +71,16 @@ namespace Lorronix.Tests
 		public JToken Toot(string token, string text, params string[] form)
 			=> Call(token, "POST", "/api/v1/statuses", new[] { "status", text }.Concat(form).ToArray());
 
+		/// <summary>Uploads a file as the user of the token and returns the attachment's id.</summary>
+		public string Upload(string token, string file)
+		{
+			using (var wc = new WebClient())
+			{
+				wc.Headers.Add("Authorization", "Bearer " + token);
+				return (string)JToken.Parse(System.Text.Encoding.UTF8.GetString(wc.UploadFile(Url + "/api/v1/media", "POST", file)))["id"];
+			}
+		}
+
 		public string Id(string token) => (string)Call(token, "GET", "/api/v1/accounts/verify_credentials")["id"];
 
 		public void Dispose()
@@ -89,7 +99,15 @@ namespace Lorronix.Tests
 		public static Action<Form> OnDialog;
 		public static readonly string Folder = Path.Combine(Path.GetTempPath(), "paopao-tests");
 		public static string SettingsFile => Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".xml";
-		public static string Opened => File.Exists(Path.Combine(Folder, "opened")) ? File.ReadAllText(Path.Combine(Folder, "opened")).Trim() : null;
+		/// <summary>What the program last asked the desktop to open.</summary>
+		public static string Opened()
+		{
+			string file = Path.Combine(Folder, "opened");
+			if (!Pump(3000, () => File.Exists(file) && File.ReadAllText(file).EndsWith("\n"))) return null;
+			string url = File.ReadAllText(file).Trim();
+			File.Delete(file);
+			return url;
+		}
 
 		public frmPaopaoMain main;
 		readonly System.Windows.Forms.Timer watcher = new System.Windows.Forms.Timer() { Interval = 50 };

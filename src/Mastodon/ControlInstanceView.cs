@@ -640,7 +640,7 @@ namespace Lorronix.Mastodon
 			var info = SelectedItem;
 			if (info == null) return;
 			if (info.status.targetStatus.url.IndexOf("http") == 0)
-				Process.Start(info.status.targetStatus.url);
+				Program.OpenUrl(info.status.targetStatus.url);
 		}
 
 		RecordInfo SelectedItem
@@ -793,7 +793,7 @@ namespace Lorronix.Mastodon
 					item.Click += delegate(object sms, EventArgs sme){
 						var t = sms as ToolStripMenuItem;
 						if(t.Text.IndexOf("http") == 0)
-							Process.Start(t.Text);
+							Program.OpenUrl(t.Text);
 					};
 				}
 				mnuLinks.Visible = true;
@@ -830,7 +830,7 @@ namespace Lorronix.Mastodon
 			if (media.url.IndexOf("http") == 0)
 			{
 				if(media.type != "image"){
-					Process.Start(media.url);
+					Program.OpenUrl(media.url);
 				}
 				else {
 					Image img = null;
@@ -925,7 +925,7 @@ namespace Lorronix.Mastodon
 		{
 			var app = cmdClientName.Tag as ApplicationClass;
 			if (app.website.IndexOf("http") == 0)
-				Process.Start(app.website);
+				Program.OpenUrl(app.website);
 		}
 
 		private void cmdReply_Click(object sender, EventArgs e)
