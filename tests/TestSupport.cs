@@ -170,7 +170,8 @@ namespace Lorronix.Tests
 				{
 					var act = OnDialog;
 					OnDialog = null;
-					act(form);
+					// Outside this tick, so that the message boxes it leads to are answered too.
+					form.BeginInvoke((Action)(() => act(form)));
 				}
 			}
 		}

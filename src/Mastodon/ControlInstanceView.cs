@@ -1790,7 +1790,7 @@ namespace Lorronix.Mastodon
 			// 
 			// timReconnect
 			// 
-			this.timReconnect.Interval = 5000;
+			this.timReconnect.Interval = 30000;
 			this.timReconnect.Tick += new EventHandler(this.timReconnect_Tick);
 			// 
 			// pnlSearch
