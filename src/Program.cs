@@ -10,8 +10,8 @@ namespace Lorronix
 		/// <summary>The main window, owner of the other windows.</summary>
 		public static frmPaopaoMain main;
 
-		/// <summary>The image cache folder, ending with a separator.</summary>
-		public static readonly string PathCache = Path.Combine(Environment.CurrentDirectory, "cache") + Path.DirectorySeparatorChar;
+		/// <summary>The image cache folder in the working folder, ending with a separator.</summary>
+		public static readonly string PathCache = "cache" + Path.DirectorySeparatorChar;
 
 		private static DateTime lastSearch = DateTime.MinValue;
 

@@ -346,7 +346,7 @@ namespace Lorronix
             // スクロールを常に停止
             chkScrollStop.Checked = pm.isScrollStop;
             // 相対時間表示
-            chkShowRelative.Checked = pm.isRelativeTime;
+            timTimeRefresh.Enabled = chkShowRelative.Checked = pm.isRelativeTime;
             if (chkCachedAvatarImage.Checked = pm.isCacheAvatarImage)
             {
                 chkCachedAvatarImage_Click(null, null);
