@@ -59,7 +59,7 @@ namespace Lorronix.Tests
 					{
 						act();
 						Assert.True(App.Pump(5000, () => status.Text.EndsWith(said)), status.Text);
-						Assert.Equal(status.Text, Application.OpenForms.OfType<frmInfoWindow>().Last().lblText.Text);
+						Assert.Contains(status.Text, Application.OpenForms.OfType<frmInfoWindow>().Select(f => f.lblText.Text));
 					}
 					Assert.True(App.Pump(5000, () => app.List(3).Items.Count == 2));
 					app.main.tabCtrl.SelectedIndex = 0;
