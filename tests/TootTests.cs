@@ -21,6 +21,30 @@ namespace Lorronix.Tests
 			=> App.Call(app.main, "frmPaopaoMain_DragDrop", app.main, new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
 
 		[Fact]
+		public void SelectedTootShowsInTheDetailPanelAndDoubleClickOpensIt()
+		{
+			using (var stub = new Stub())
+			{
+				string alice = stub.SignIn("alice");
+				var toot = stub.Toot(alice, "look at me");
+				using (var app = new App(true, App.Instance(stub.Url, alice)))
+				{
+					app.Select(app.Tab(0), s => true);
+					var detail = app.Get<ControlStatusView>("recInfo");
+					Assert.Equal((string)toot["url"], detail.Status.url);
+					App.Call(app.Tab(0), "lvwToots_DoubleClick", app.List(0), System.EventArgs.Empty);
+					Assert.Equal((string)toot["url"], App.Opened());
+
+					int drawn = 0;
+					app.Get<TextBoxEx>("txtToot").OwnerDraw += (box, g, bounds) => drawn++;
+					app.main.tabCtrl.SelectedIndex = 3;
+					App.Pump(300);
+					Assert.True(drawn > 0);
+				}
+			}
+		}
+
+		[Fact]
 		public void PostGoesOutWithTheChosenVisibilityAfterTheConfirmation()
 		{
 			using (var stub = new Stub())
