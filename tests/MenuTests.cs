@@ -19,7 +19,7 @@ namespace Lorronix.Tests
 			using (var stub = new Stub())
 			{
 				string alice = stub.SignIn("alice"), bob = stub.SignIn("bob");
-				stub.Call(alice, "POST", $"/api/v1/accounts/{stub.Id(bob)}/follow");
+				stub.Follow(alice, bob);
 				string a = (string)stub.Toot(bob, "first")["id"];
 				string b = (string)stub.Toot(alice, "@bob second", "in_reply_to_id", a)["id"];
 				stub.Toot(bob, "@alice third", "in_reply_to_id", b);
@@ -42,7 +42,7 @@ namespace Lorronix.Tests
 			using (var stub = new Stub())
 			{
 				string alice = stub.SignIn("alice"), bob = stub.SignIn("bob");
-				stub.Call(alice, "POST", $"/api/v1/accounts/{stub.Id(bob)}/follow");
+				stub.Follow(alice, bob);
 				string id = (string)stub.Toot(bob, "like me")["id"];
 				using (var app = new App(true, App.Instance(stub.Url, alice)))
 				{
@@ -79,7 +79,7 @@ namespace Lorronix.Tests
 			using (var stub = new Stub())
 			{
 				string alice = stub.SignIn("alice"), bob = stub.SignIn("bob");
-				stub.Call(alice, "POST", $"/api/v1/accounts/{stub.Id(bob)}/follow");
+				stub.Follow(alice, bob);
 				stub.Toot(bob, "not yours");
 				stub.Toot(alice, "mine");
 				using (var app = new App(true, App.Instance(stub.Url, alice)))
@@ -106,7 +106,7 @@ namespace Lorronix.Tests
 			using (var stub = new Stub())
 			{
 				string alice = stub.SignIn("alice"), bob = stub.SignIn("bob"), carol = stub.SignIn("carol");
-				stub.Call(alice, "POST", $"/api/v1/accounts/{stub.Id(bob)}/follow");
+				stub.Follow(alice, bob);
 				using (var bmp = new Bitmap(20, 10)) bmp.Save(Path.Combine(App.Folder, "pic.png"), System.Drawing.Imaging.ImageFormat.Png);
 				string media = stub.Upload(bob, Path.Combine(App.Folder, "pic.png"));
 				string id = (string)stub.Toot(bob, "see http://site.example/page #trains", "media_ids[]", media)["id"];
@@ -171,7 +171,7 @@ namespace Lorronix.Tests
 			using (var stub = new Stub())
 			{
 				string alice = stub.SignIn("alice"), bob = stub.SignIn("bob");
-				stub.Call(alice, "POST", $"/api/v1/accounts/{stub.Id(bob)}/follow");
+				stub.Follow(alice, bob);
 				stub.Toot(bob, "hello");
 				using (var app = new App(true, App.Instance(stub.Url, alice)))
 				{

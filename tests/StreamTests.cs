@@ -17,7 +17,7 @@ namespace Lorronix.Tests
 			using (var stub = new Stub())
 			{
 				string alice = stub.SignIn("alice"), bob = stub.SignIn("bob");
-				stub.Call(alice, "POST", $"/api/v1/accounts/{stub.Id(bob)}/follow");
+				stub.Follow(alice, bob);
 				stub.Toot(bob, "old news");
 				using (var app = new App(true, App.Instance(stub.Url, alice)))
 				{
@@ -45,7 +45,7 @@ namespace Lorronix.Tests
 			using (var stub = new Stub())
 			{
 				string alice = stub.SignIn("alice"), bob = stub.SignIn("bob"), carol = stub.SignIn("carol");
-				stub.Call(alice, "POST", $"/api/v1/accounts/{stub.Id(bob)}/follow");
+				stub.Follow(alice, bob);
 				string mine = (string)stub.Toot(alice, "anyone?")["id"];
 				using (var app = new App(true, App.Instance(stub.Url, alice)))
 				{
@@ -58,8 +58,7 @@ namespace Lorronix.Tests
 						(() => stub.Toot(bob, "@alice me", "in_reply_to_id", mine), "【Bob】さんが、返信しました") })
 					{
 						act();
-						Assert.True(App.Pump(5000, () => status.Text.EndsWith(said)), status.Text);
-						Assert.Contains(status.Text, Application.OpenForms.OfType<frmInfoWindow>().Select(f => f.lblText.Text));
+						Assert.True(App.Pump(5000, () => status.Text.EndsWith(said) && Application.OpenForms.OfType<frmInfoWindow>().Any(f => f.lblText.Text == status.Text)), status.Text);
 					}
 					Assert.True(App.Pump(5000, () => app.List(3).Items.Count == 2));
 					app.main.tabCtrl.SelectedIndex = 0;

@@ -81,6 +81,8 @@ namespace Lorronix.Tests
 			}
 		}
 
+		public void Follow(string token, string followed) => Call(token, "POST", $"/api/v1/accounts/{Id(followed)}/follow");
+
 		public string Id(string token) => (string)Call(token, "GET", "/api/v1/accounts/verify_credentials")["id"];
 
 		public void Dispose()

@@ -115,7 +115,7 @@ namespace Lorronix.Tests
 			using (var stub = new Stub())
 			{
 				string alice = stub.SignIn("alice"), bob = stub.SignIn("bob");
-				stub.Call(alice, "POST", $"/api/v1/accounts/{stub.Id(bob)}/follow");
+				stub.Follow(alice, bob);
 				string bobToot = (string)stub.Toot(bob, "lunch?")["id"];
 				using (var app = new App(true, App.Instance(stub.Url, alice)))
 				{
