@@ -387,10 +387,10 @@ namespace Lorronix
             }
             civSummary.ItemSort();
             civFav.ItemSort();
-            if (instanceViews.Count>3)
+            if (instanceViews.Count>2)
             {
                 civSummary.isFirstLoad = false;
-                picMyAvatar.Image = (instanceViews[3].Tag as ControlInstanceView).myAvatarImage;
+                picMyAvatar.Image = (instanceViews[2].Tag as ControlInstanceView).myAvatarImage;
             }
             this.Cursor = Cursors.Default;
         }

@@ -41,13 +41,17 @@ namespace Lorronix.Tests
 				stub.Call(alice, "POST", $"/api/v1/statuses/{id}/favourite");
 				var instance = App.Instance(stub.Url, alice);
 				instance.streamType = ControlInstanceView.eStreamingType.Local;
-				using (var app = new App(true, instance))
+				using (var app = new App(true, instance, App.Instance(stub.Url, bob)))
 				{
 					Assert.Equal(new long[] { long.Parse(id) }, App.Toots(app.List(1)).Select(s => s.id));
 					Assert.Equal(new long[] { long.Parse(id) }, App.Toots(app.List(3)).Select(s => s.id));
 					Assert.True(App.Pump(5000, () => app.main.tabCtrl.TabPages[3].ImageKey == "local"));
 					app.main.tabCtrl.SelectedIndex = 3;
+				}
+				using (var app = new App(false))
+				{
 					Assert.Equal(new System.Drawing.Size(32, 32), app.Get<PictureBox>("picMyAvatar").Image.Size);
+					Assert.Same(app.Tab(3).myAvatarImage, app.Get<PictureBox>("picMyAvatar").Image);
 				}
 			}
 		}
