@@ -70,10 +70,7 @@ namespace Lorronix.Mastodon
 
 		/// <summary>The tag's timeline, which the server shows without signing in.</summary>
 		public static StatusClass[] GetTag(string server, string tag)
-		{
-			using (var connection = new HttpConnectionClass(new AuthenticateClass() { server = server }))
-				return GetList(connection, new RestRequest("api/v1/timelines/tag/{tag}").AddUrlSegment("tag", tag));
-		}
+			=> HttpConnectionClass.Execute(new AuthenticateClass() { server = server }, new RestRequest("api/v1/timelines/tag/{tag}").AddUrlSegment("tag", tag), new StatusClass[0]);
 
 		public static StatusContext GetStatusContext(HttpConnectionClass connection, long id)
 			=> connection.Execute(new RestRequest($"api/v1/statuses/{id}/context"), new StatusContext());
