@@ -14,14 +14,6 @@ namespace Lorronix
 			Location = new Point(main.Right - Width - 8, main.Bottom - Height - 8);
 		}
 
-		protected override bool ShowWithoutActivation => true;
-
-		protected override void OnPaint(PaintEventArgs e)
-		{
-			base.OnPaint(e);
-			ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.WindowFrame, ButtonBorderStyle.Solid);
-		}
-
 		private void frmInfoWindow_Load(object sender, EventArgs e)
 		{
 			timClose.Start();

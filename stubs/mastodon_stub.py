@@ -19,7 +19,6 @@ import re
 import secrets
 import struct
 import threading
-import time
 import zlib
 from datetime import datetime, timezone
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
@@ -27,6 +26,7 @@ from urllib.parse import parse_qs, quote, unquote, urlsplit
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 VISIBILITIES = ("public", "unlisted", "private", "direct")
+LIMIT = 20             # statuses, accounts or tags in one answer
 TOKEN = re.compile(r"(https?://[^\s<>\"]+)"
                    r"|(?<![\w/&])#(\w+)"
                    r"|(?<![\w/])@(\w+)(?:@[\w.-]+(?::\d+)?)?")
@@ -106,11 +106,8 @@ def account_json(aid, base):
     avatar = f"{base}/avatars/{aid}.png"
     return {
         "id": aid, "username": a["username"], "acct": a["username"],
-        "display_name": a["display_name"], "locked": False, "bot": False,
-        "created_at": a["created_at"], "note": a["note"],
-        "url": f"{base}/@{a['username']}",
-        "avatar": avatar, "avatar_static": avatar,
-        "header": avatar, "header_static": avatar,
+        "display_name": a["display_name"], "locked": False, "note": a["note"],
+        "url": f"{base}/@{a['username']}", "avatar_static": avatar,
         "followers_count": sum(1 for f in follows if f[1] == aid),
         "following_count": sum(1 for f in follows if f[0] == aid),
         "statuses_count": sum(1 for s in statuses.values() if s["account"] == aid),
@@ -119,8 +116,7 @@ def account_json(aid, base):
 def media_json(mid, base):
     m = media[mid]
     url = f"{base}/media/{mid}{m['ext']}"
-    return {"id": mid, "type": m["type"], "url": url, "preview_url": url,
-            "remote_url": None, "text_url": url, "description": None}
+    return {"id": mid, "type": m["type"], "url": url, "text_url": url}
 
 def render(text, base):
     """Turn toot text into Mastodon-like HTML with links, tags and mentions."""
@@ -160,7 +156,6 @@ def status_json(s, reader, base):
         "favourites_count": sum(1 for f in favourites if f[1] == sid),
         "reblogged": boost_by(reader, sid) is not None,
         "favourited": (reader, sid) in favourites,
-        "muted": False,
         "sensitive": s["sensitive"],
         "spoiler_text": s["spoiler_text"],
         "visibility": s["visibility"],
@@ -170,13 +165,11 @@ def status_json(s, reader, base):
                       "url": f"{base}/@{accounts[a]['username']}"} for a in s["mentions"]],
         "tags": [{"name": t, "url": f"{base}/tags/{quote(t)}"} for t in s["tags"]],
         "application": s["application"],
-        "language": None,
     }
 
 def relationship_json(me, other):
-    return {"id": other, "following": (me, other) in follows,
-            "followed_by": (other, me) in follows, "blocking": (me, other) in blocks,
-            "muting": (me, other) in mutes, "requested": False}
+    return {"following": (me, other) in follows, "blocking": (me, other) in blocks,
+            "muting": (me, other) in mutes}
 
 def statuses_json(items, reader, base):
     return [status_json(s, reader, base) for s in items]
@@ -228,22 +221,17 @@ def field(req, name, default=""):
     values = req.form.get(name)
     return values[0] if values else default
 
-def limit(req):
-    return max(1, min(40, int(field(req, "limit") or 20)))
-
-def newest_first(test, count):
+def newest_first(test):
     found = [s for s in statuses.values() if test(s)]
     found.sort(key=lambda s: int(s["id"]), reverse=True)
-    return found[:count]
+    return found[:LIMIT]
 
 @route("POST", r"/api/v1/apps", auth=False)
 def create_app(req):
-    app = {"id": next_id(), "client_id": secrets.token_hex(16),
-           "client_secret": secrets.token_hex(16),
-           "redirect_uri": field(req, "redirect_uris", "urn:ietf:wg:oauth:2.0:oob"),
+    app = {"client_id": secrets.token_hex(16), "client_secret": secrets.token_hex(16),
            "name": field(req, "client_name", "app"), "website": field(req, "website") or None}
     apps[app["client_id"]] = app
-    return app
+    return {"client_id": app["client_id"], "client_secret": app["client_secret"]}
 
 @route("POST", r"/oauth/token", auth=False)
 def create_token(req):
@@ -257,8 +245,7 @@ def create_token(req):
         if a["email"].lower() == email and a["password"] == password:
             token = secrets.token_hex(24)
             tokens[token] = (aid, app)
-            return {"access_token": token, "token_type": "Bearer",
-                    "scope": field(req, "scope", "read"), "created_at": int(time.time())}
+            return {"access_token": token}
     raise ApiError(400, "invalid_grant")
 
 @route("GET", r"/api/v1/accounts/verify_credentials")
@@ -267,27 +254,23 @@ def verify_credentials(req):
 
 @route("GET", r"/api/v1/instance")
 def instance(req):
-    return {"uri": req.host, "title": "Stand-in Mastodon",
-            "description": "A small in-memory stand-in for a Mastodon server.",
-            "email": "admin@example.com", "version": "4.2.0",
-            "urls": {"streaming_api": f"ws://{req.host}"}}
+    return {"uri": req.host, "urls": {"streaming_api": f"ws://{req.host}"}}
 
 @route("GET", r"/api/v1/timelines/(home|public)")
 def timeline(req, kind):
     test = in_home if kind == "home" else in_public
-    return statuses_json(newest_first(lambda s: test(req.reader, s), limit(req)),
-                         req.reader, req.base)
+    return statuses_json(newest_first(lambda s: test(req.reader, s)), req.reader, req.base)
 
 @route("GET", r"/api/v1/timelines/tag/([^/]+)", auth=False)
 def tag_timeline(req, tag):
     tag = unquote(tag).lstrip("#").lower()
-    found = newest_first(lambda s: in_public(req.reader, s) and tag in s["tags"], limit(req))
+    found = newest_first(lambda s: in_public(req.reader, s) and tag in s["tags"])
     return statuses_json(found, req.reader, req.base)
 
 @route("GET", r"/api/v1/favourites")
 def favourites_list(req):
     found = [statuses[sid] for aid, sid in reversed(favourites) if aid == req.reader]
-    found = [s for s in found if shown(req.reader, s)][:limit(req)]
+    found = [s for s in found if shown(req.reader, s)][:LIMIT]
     return statuses_json(found, req.reader, req.base)
 
 @route("GET", r"/api/v1/statuses/(\d+)/context")
@@ -327,7 +310,7 @@ def post_status(req):
     visibility = field(req, "visibility", "public") or "public"
     if visibility not in VISIBILITIES:
         raise ApiError(422, "Validation failed: Visibility is not included in the list")
-    media_ids = req.form.get("media_ids[]", []) + req.form.get("media_ids", [])
+    media_ids = req.form.get("media_ids[]", [])
     for mid in media_ids:
         if mid not in media or media[mid]["owner"] != req.reader:
             raise ApiError(422, "Validation failed: Media is invalid")
@@ -450,10 +433,10 @@ def search(req):
     tag = q.lstrip("#")
     used = sorted({t for s in statuses.values() for t in s["tags"]})
     found_statuses = newest_first(lambda s: not s["reblog"] and q in s["text"].lower()
-                                  and shown(req.reader, s), limit(req))
-    return {"accounts": [account_json(a, req.base) for a in found_accounts][:limit(req)],
+                                  and shown(req.reader, s))
+    return {"accounts": [account_json(a, req.base) for a in found_accounts][:LIMIT],
             "statuses": statuses_json(found_statuses, req.reader, req.base),
-            "hashtags": [t for t in used if tag in t][:limit(req)]}
+            "hashtags": [t for t in used if tag in t][:LIMIT]}
 
 @route("GET", r"/avatars/(\d+)\.png", auth=False)
 def avatar(req, aid):
@@ -534,8 +517,7 @@ class Handler(BaseHTTPRequestHandler):
         for key, values in fields.items():
             self.form.setdefault(key, []).extend(values)
         auth = self.headers.get("Authorization") or ""
-        bearer = auth.lower().startswith("bearer ")
-        token = auth[7:].strip() if bearer else field(self, "access_token")
+        token = auth[7:].strip() if auth.lower().startswith("bearer ") else None
         self.reader, self.app = tokens.get(token, (None, None))
         return parts.path.rstrip("/") or "/"
 
@@ -595,7 +577,7 @@ def seed(path):
                              "password": entry["password"],
                              "display_name": entry.get("display_name", ""),
                              "note": "<p>%s</p>" % html.escape(note, quote=False),
-                             "created_at": now(), "avatar": avatar_png(aid)}
+                             "avatar": avatar_png(aid)}
             by_name[entry["username"].lower()] = aid
 
 def main():

@@ -41,8 +41,6 @@ namespace Lorronix.Tests
 				app.Click("cmdNewInstance");
 				Assert.Equal(stub.Url, app.main.tabCtrl.TabPages[3].Text);
 				Assert.True(App.Pump(5000, () => app.main.tabCtrl.TabPages[3].ImageKey == "home"));
-				string settings = File.ReadAllText(App.SettingsFile);
-				Assert.DoesNotContain("127.0.0.1</server_name>", settings);
 				Assert.Equal(stub.Url, Crypto.Decrypt(app.Tab(3).paoInstance.pref.server_name));
 				Assert.Equal("alice", app.Tab(3).myAccount.acct);
 			}

@@ -2,7 +2,6 @@ namespace Lorronix.Mastodon
 {
 	public class MentionClass
 	{
-		public long id;
 		public string acct;
 		public string url;
 
