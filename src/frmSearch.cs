@@ -167,7 +167,7 @@ namespace Lorronix
 				{
 					ListViewItem lviStatus = lvwResult.Items.Add(strHostname);
 					lviStatus.SubItems.Add("Toot").Tag = s;
-					lviStatus.SubItems.Add(s.content);
+					lviStatus.SubItems.Add(ControlInstanceView.PlaneString(s.content));
 					lviStatus.Tag = view;
 				}
 			}

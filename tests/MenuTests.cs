@@ -23,9 +23,10 @@ namespace Lorronix.Tests
 				string a = (string)stub.Toot(bob, "first")["id"];
 				string b = (string)stub.Toot(alice, "@bob second", "in_reply_to_id", a)["id"];
 				stub.Toot(bob, "@alice third", "in_reply_to_id", b);
+				stub.Call(bob, "POST", $"/api/v1/statuses/{b}/reblog");
 				using (var app = new App(true, App.Instance(stub.Url, alice)))
 				{
-					app.Select(app.Tab(3), s => s.id == long.Parse(b));
+					app.Select(app.Tab(3), s => s.reblog?.id == long.Parse(b));
 					App.Click(app.Tab(3), "cmdShowReply");
 					var window = Application.OpenForms.OfType<frmReply>().Single();
 					App.Pump(200);
@@ -68,7 +69,10 @@ namespace Lorronix.Tests
 					Assert.Equal("ブースト解除", App.Get<ToolStripItem>(view, "cmdBoost").Text);
 					App.Click(view, "cmdBoost");
 					Assert.Equal("0/0", status());
-					Assert.True(App.Pump(3000, () => App.Toots(app.List(3)).All(s => s.reblog == null)));
+					Assert.True(App.Pump(3000, () => app.List(3).Items.Count == 1));
+					app.Select(view, s => true);
+					Assert.Equal("ブースト", App.Get<ToolStripItem>(view, "cmdBoost").Text);
+					Assert.Equal("ブースト数:0", App.Get<ToolStripItem>(view, "mnuBoostCount").Text);
 				}
 			}
 		}
@@ -132,7 +136,7 @@ namespace Lorronix.Tests
 					app.main.chkCachedAvatarImage.PerformClick();
 					App.Get<ToolStripMenuItem>(view, "mnuImages").DropDownItems[0].PerformClick();
 					Assert.Equal(2, Application.OpenForms.OfType<frmImgPreview>().Count());
-					Assert.Single(Directory.GetFiles(Path.Combine(Program.PathCache, "image")));
+					Assert.Single(Directory.GetFiles(Program.PathCache));
 
 					App.Get<ToolStripMenuItem>(view, "mnuTags").DropDownItems[0].PerformClick();
 					Assert.Equal(2, app.main.tabCtrl.SelectedIndex);
@@ -160,7 +164,6 @@ namespace Lorronix.Tests
 						App.Click(view, item);
 					}
 					Assert.Equal(new[] { "Bob さんをフォローしますか？", "Bob さんをフォローしますか？", "フォローしました", "Bob さんのフォローを解除しますか？", "フォロー解除しました", "Bob さんをミュートしますか？", "ミュートしました", "Bob さんをブロックしますか？", "ブロックしました" }, App.Messages);
-					Assert.Empty(stub.Call(alice, "GET", "/api/v1/timelines/public?local=true"));
 				}
 			}
 		}

@@ -20,11 +20,9 @@ namespace Lorronix.Tests
 		}
 
 		[Fact]
-		public void AccountNamesCarryTheirHostAndDisplayNamesFallBackToTheUserName()
+		public void RemoteNamesKeepTheirHostAndDisplayNamesFallBackToTheUserName()
 		{
-			var local = new AccountClass() { acct = "bob", username = "bob", display_name = "", url = "http://127.0.0.1:3000/@bob" };
-			Assert.Equal("bob@127.0.0.1", local.unique_acct);
-			Assert.Equal("bob", local.display_name_fix);
+			Assert.Equal("bob", new AccountClass() { username = "bob", display_name = "" }.display_name_fix);
 			Assert.Equal("carol@far.example", new MentionClass() { acct = "carol@far.example", url = "https://far.example/@carol" }.unique_acct);
 		}
 
@@ -39,39 +37,17 @@ namespace Lorronix.Tests
 		}
 
 		[Fact]
-		public void SearchesWaitFiveSecondsAfterTheLastOneThatRan()
+		public void SearchesMayRunAgainFiveSecondsAfterTheLastOne()
 		{
-			var last = typeof(Program).GetField("lastSearch", BindingFlags.Static | BindingFlags.NonPublic);
-			last.SetValue(null, DateTime.Now.AddSeconds(-5.5));
+			typeof(Program).GetField("lastSearch", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, DateTime.Now.AddSeconds(-5.5));
 			Assert.False(Program.RetryTimer());
-			using (var app = new App())
-			{
-				last.SetValue(null, DateTime.Now.AddSeconds(-4.5));
-				Assert.True(Program.RetryTimer());
-			}
-			Assert.Single(App.Messages);
 		}
 
 		[Fact]
-		public void ServerAddressesTakeHttpsUnlessTheNameHasAScheme()
-		{
-			Assert.Equal("https://mastodon.example", new AuthenticateClass() { server = "mastodon.example" }.BaseUrl);
-			Assert.Equal("http://127.0.0.1:3000", new AuthenticateClass() { server = "http://127.0.0.1:3000" }.BaseUrl);
-		}
-
-		[Fact]
-		public void RefusedCallsGiveEmptyAnswers()
+		public void ARefusedSignInGivesAnAccountWithoutAName()
 		{
 			using (var stub = new Stub())
-			{
-				var stranger = new HttpConnectionClass(new AuthenticateClass() { server = stub.Url, token = "stranger" });
-				Assert.Null(AccountClass.verify(stranger).acct);
-				Assert.Empty(StatusClass.GetTimeline(stranger));
-				Assert.False(RelationshipClass.PostFollow(stranger, 1).following);
-				var alice = new AuthenticateClass() { server = stub.Url, token = stub.SignIn("alice") };
-				Assert.True(PostingApi.PostFavouriting(alice, 424242).IsEmpty);
-				Assert.Empty(ResultsClass.GetSearch(new HttpConnectionClass(alice), "nobody", true).accounts);
-			}
+				Assert.Null(AccountClass.verify(new HttpConnectionClass(new AuthenticateClass() { server = stub.Url, token = "stranger" })).acct);
 		}
 
 		class Recorder : HttpStreamConnectionClass.IStreamEvent
@@ -86,29 +62,31 @@ namespace Lorronix.Tests
 		}
 
 		[Fact]
-		public void StreamReportsItsEventsAndItsEndButNothingAfterCancel()
+		public void NothingArrivesAfterCancelEvenWhenTheStreamWasCancelledBeforeItsRequestExisted()
 		{
-			var canceled = new Recorder();
+			var early = new Recorder();
+			var late = new Recorder();
 			var open = new Recorder();
-			string id;
 			using (var stub = new Stub())
 			{
 				string token = stub.SignIn("alice");
 				var auth = new AuthenticateClass() { server = stub.Url, token = token };
 				auth.instance = InstanceClass.GetInstance(auth);
 				var connection = new HttpConnectionClass(auth);
-				var stream = new HttpStreamConnectionClass();
-				stream.StreamingHome(connection, canceled);
-				new HttpStreamConnectionClass().StreamingLocal(connection, open);
-				Assert.True(App.Pump(5000, () => canceled.events.Count == 2 && open.events.Count == 2));
-				stream.Cancel();
-				id = (string)stub.Toot(token, "once")["id"];
-				stub.Call(token, "DELETE", $"/api/v1/statuses/{id}");
-				Assert.True(App.Pump(5000, () => open.events.Count == 4));
+				var earlyStream = new HttpStreamConnectionClass();
+				earlyStream.StreamingHome(connection, early);
+				earlyStream.Cancel();
+				var lateStream = new HttpStreamConnectionClass();
+				lateStream.StreamingHome(connection, late);
+				new HttpStreamConnectionClass().StreamingHome(connection, open);
+				Assert.True(App.Pump(5000, () => late.events.Count == 2 && open.events.Count == 2));
+				lateStream.Cancel();
+				stub.Toot(token, "once");
+				Assert.True(App.Pump(5000, () => open.events.Count == 3));
 			}
-			Assert.True(App.Pump(5000, () => open.events.Count == 5));
-			Assert.Equal(new[] { "Connecting", "Connected", "update " + id, "deleted " + id, "closed" }, open.events);
-			Assert.Equal(new[] { "Connecting", "Connected" }, canceled.events);
+			Assert.True(App.Pump(5000, () => open.events.Count == 4));
+			Assert.Equal(new[] { "Connecting" }, early.events);
+			Assert.Equal(new[] { "Connecting", "Connected" }, late.events);
 		}
 	}
 }

@@ -77,6 +77,7 @@ namespace Lorronix.Tests
 					Assert.Equal(new[] { "Toot", "アカウント", "タグ" }, rows.OrderBy(r => r, StringComparer.Ordinal));
 					Assert.Equal(texts.OrderByDescending(t => t, StringComparer.CurrentCulture), texts);
 					Assert.Contains("Bob @bob@127.0.0.1", texts);
+					Assert.Contains("bound for #boston", texts);
 					Assert.Equal("1 件のアカウントと、1 件のタグが見つかりました", status);
 					Assert.Equal(2, app.main.tabCtrl.SelectedIndex);
 					Assert.Equal("boston", app.Tab(2).txtSearchValue.Text);

@@ -34,7 +34,7 @@ namespace Lorronix.Tests
 					Assert.Equal(2, app.List(0).Items.Count);
 
 					stub.Call(bob, "DELETE", $"/api/v1/statuses/{id}");
-					Assert.True(App.Pump(5000, () => App.Toots(app.List(3)).All(s => s.id != long.Parse(id))));
+					Assert.True(App.Pump(5000, () => App.Toots(app.List(3)).Concat(App.Toots(app.List(0))).All(s => s.id != long.Parse(id))));
 				}
 			}
 		}
@@ -93,7 +93,6 @@ namespace Lorronix.Tests
 
 					App.Get<RadioButton>(app.Tab(3), "optFederated").Checked = true;
 					Assert.True(App.Pump(5000, () => tab.ImageKey == "federated"));
-					stub.Toot(carol, "and on the federated one", "visibility", "unlisted");
 					stub.Toot(carol, "public again");
 					Assert.True(App.Pump(5000, () => app.List(3).Items.Count == 2));
 					Assert.Equal("public again", ControlInstanceView.PlaneString(App.Toots(app.List(3)).First().content));

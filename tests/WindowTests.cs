@@ -79,20 +79,20 @@ namespace Lorronix.Tests
 			using (var stub = new Stub())
 			using (var app = new App(true, App.Instance(stub.Url, stub.SignIn("alice"))))
 			{
-				string avatars = Path.Combine(Program.PathCache, "avatar");
-				Assert.False(Directory.Exists(avatars));
+				Assert.False(Directory.Exists(Program.PathCache));
 				app.main.chkCachedAvatarImage.PerformClick();
-				var avatar = app.main.GetCachedImage(app.Tab(3).myAccount.avatar_static);
-				Assert.Equal(new Size(32, 32), avatar.Size);
-				Assert.Single(Directory.GetFiles(avatars));
-				Assert.Equal(new Size(32, 32), app.main.GetCachedImage(app.Tab(3).myAccount.avatar_static).Size);
+				string url = app.Tab(3).myAccount.avatar_static;
+				Assert.Equal(new Size(32, 32), app.main.GetCachedImage(url).Size);
+				Assert.Single(Directory.GetFiles(Program.PathCache));
+				stub.Dispose();
+				Assert.Equal(new Size(32, 32), app.main.GetCachedImage(url).Size);
 
 				App.Answers.Enqueue(DialogResult.No);
 				app.Click("cmdRemoveCachedAvatarImage");
-				Assert.Single(Directory.GetFiles(avatars));
+				Assert.NotNull(app.main.GetCachedImage(url));
 				app.Click("cmdRemoveCachedAvatarImage");
 				Assert.Equal(new[] { "キャッシュファイルを削除しますか？", "キャッシュファイルを削除しますか？" }, App.Messages);
-				Assert.Empty(Directory.GetFiles(avatars));
+				Assert.Null(app.main.GetCachedImage(url));
 			}
 		}
 

@@ -464,6 +464,7 @@ namespace Lorronix.Mastodon
 			Invoke((MethodInvoker)(() =>
 			{
 				RemoveRecord(id);
+				iPrimary.GetSummaryPage().RemoveRecord(id);
 			}));
 		}
 
@@ -496,10 +497,10 @@ namespace Lorronix.Mastodon
 				RecordInfo info = i.Tag as RecordInfo;
 				if (info.status.targetStatus.id == status.id)
 				{
-					info.status = status;
+					if (info.status.reblog != null) info.status.reblog = status;
+					else info.status = status;
 					i.Tag = info;
 					lvwToots.Invalidate();
-					break;
 				}
 			}
 		}
@@ -1141,7 +1142,7 @@ namespace Lorronix.Mastodon
 			var frmShow = new frmReply(iImageAccess);
 			frmShow.Owner = Program.main;
 			frmShow.FormClosed += (s2, e2) => frmShow.Dispose();
-			StatusContext s = StatusClass.GetStatusContext(conn, info.status.id);
+			StatusContext s = StatusClass.GetStatusContext(conn, info.status.targetStatus.id);
 			for (int i = s.descendants.Length - 1; i >= 0; i--)
 			{
 				frmShow.AddRecord(s.descendants[i], false);

@@ -55,7 +55,12 @@ namespace StreamingClass
 				iEvent.OnStart(eStartType.Connecting);
 				// The stream lives at the address the instance announces, ws(s) read as http(s).
 				string baseUrl = "http" + auth.instance.urls.streaming_api.Substring(2);
-				request = (HttpWebRequest)WebRequest.Create($"{baseUrl.TrimEnd('/')}/{path}");
+				lock (this)
+				{
+					// Cancelled before the request existed: Cancel() had nothing to abort.
+					if (canceled) return;
+					request = (HttpWebRequest)WebRequest.Create($"{baseUrl.TrimEnd('/')}/{path}");
+				}
 				request.Headers.Add("Authorization", "Bearer " + auth.token);
 				request.Timeout = Timeout.Infinite;
 				request.ReadWriteTimeout = Timeout.Infinite;
@@ -95,8 +100,11 @@ namespace StreamingClass
 
 		public void Cancel()
 		{
-			canceled = true;
-			request?.Abort();
+			lock (this)
+			{
+				canceled = true;
+				request?.Abort();
+			}
 		}
 
 		public void Dispose()
