@@ -151,6 +151,7 @@ namespace Lorronix
             pref.paoInstances.Add(paoInstance);
             PrefSave();
             this.AddInstanceTab(paoInstance);
+            civSummary.ItemSort();
         }
 
         TabPage AddInstanceTab(

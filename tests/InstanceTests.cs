@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
+using Lorronix.Mastodon;
+
 using Xunit;
 
 namespace Lorronix.Tests
@@ -37,9 +39,12 @@ namespace Lorronix.Tests
 				Assert.Equal(new[] { "サーバ名、メールアドレス、パスワードを入力してください", $"{stub.Url} にサインインできませんでした\nサーバ名、メールアドレス、パスワードを確認してください" }, App.Messages);
 				Assert.Equal(3, app.main.tabCtrl.TabCount);
 
+				stub.Toot(stub.SignIn("alice"), "older");
+				stub.Toot(stub.SignIn("alice"), "newer");
 				App.OnDialog = dialog => SignIn(dialog, stub.Url, "alice@example.com", "alicepass");
 				app.Click("cmdNewInstance");
 				Assert.Equal(stub.Url, app.main.tabCtrl.TabPages[3].Text);
+				Assert.Equal(new[] { "newer", "older" }, App.Toots(app.List(0)).Select(s => ControlInstanceView.PlaneString(s.content)));
 				Assert.True(App.Pump(5000, () => app.main.tabCtrl.TabPages[3].ImageKey == "home"));
 				Assert.Equal(stub.Url, Crypto.Decrypt(app.Tab(3).paoInstance.pref.server_name));
 				Assert.Equal("alice", app.Tab(3).myAccount.acct);

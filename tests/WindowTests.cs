@@ -142,7 +142,7 @@ namespace Lorronix.Tests
 					Assert.Equal(70, app.Get<SplitContainer>("splitTop").SplitterDistance);
 					Assert.Equal(200, app.Get<SplitContainer>("splitBottom").SplitterDistance);
 					Assert.Equal(3, app.main.tabCtrl.SelectedIndex);
-					Assert.Equal(new[] { 90, 150 }, new[] { app.List(3).Columns[0].Width, app.List(3).Columns[3].Width });
+					Assert.Equal(new[] { 90, 0, 88, 150 }, app.List(3).Columns.Cast<ColumnHeader>().Select(c => c.Width));
 					var instance = app.Tab(3).paoInstance;
 					Assert.Equal(PostingApi.ePostVisiblity.direct, instance.postVisiblity);
 					Assert.True(app.Get<ToolStripMenuItem>("chkDirect").Checked);

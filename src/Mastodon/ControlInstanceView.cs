@@ -1115,7 +1115,8 @@ namespace Lorronix.Mastodon
 
 		void lvwToots_ColumnWidthChanged(object sender, ColumnWidthChangedEventArgs e)
 		{
-			prefCommon.colWidths[e.ColumnIndex] = lvwToots.Columns[e.ColumnIndex].Width;
+			foreach (ColumnHeader c in lvwToots.Columns)
+				if (c.Index != 1 || e.ColumnIndex == 1) prefCommon.colWidths[c.Index] = c.Width;
 		}
 
 		private void lblStatus_DoubleClick(object sender, EventArgs e)
