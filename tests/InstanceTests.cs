@@ -39,8 +39,9 @@ namespace Lorronix.Tests
 				Assert.Equal(new[] { "サーバ名、メールアドレス、パスワードを入力してください", $"{stub.Url} にサインインできませんでした\nサーバ名、メールアドレス、パスワードを確認してください" }, App.Messages);
 				Assert.Equal(3, app.main.tabCtrl.TabCount);
 
-				stub.Toot(stub.SignIn("alice"), "older");
-				stub.Toot(stub.SignIn("alice"), "newer");
+				string alice = stub.SignIn("alice");
+				stub.Toot(alice, "older");
+				stub.Toot(alice, "newer");
 				App.OnDialog = dialog => SignIn(dialog, stub.Url, "alice@example.com", "alicepass");
 				app.Click("cmdNewInstance");
 				Assert.Equal(stub.Url, app.main.tabCtrl.TabPages[3].Text);
