@@ -121,6 +121,8 @@ namespace Lorronix.Tests
 			File.WriteAllText(Path.Combine(Folder, "bin", "xdg-open"), $"#!/bin/sh\necho \"$1\" > '{Folder}/opened'\n");
 			Process.Start("chmod", $"+x {Folder}/bin/xdg-open").WaitForExit();
 			Environment.SetEnvironmentVariable("PATH", Path.Combine(Folder, "bin") + ":" + Environment.GetEnvironmentVariable("PATH"));
+			// A window touched from a thread other than its own throws, so such a call fails its test instead of racing.
+			Control.CheckForIllegalCrossThreadCalls = true;
 		}
 
 		/// <summary>Starts the program; with <paramref name="fresh"/> from a new working folder, else with the settings left by the last run.</summary>

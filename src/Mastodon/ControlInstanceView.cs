@@ -363,6 +363,8 @@ namespace Lorronix.Mastodon
 
 		void ConnectStream()
 		{
+			// The stream's events Invoke on this view; under Mono that runs on the stream's thread until the handle exists (a tab never shown has none).
+			if (!IsHandleCreated) CreateHandle();
 			stream = new HttpStreamConnectionClass();
 			switch (streamingType)
 			{
