@@ -15,8 +15,9 @@ namespace Lorronix
 			{
 				//Unicode Encode Covering all characterset
 				byte[] byteContents = Encoding.Unicode.GetBytes(strText);
-				SHA256CryptoServiceProvider hashText = new SHA256CryptoServiceProvider();
-				byte[] hashText_Byte = hashText.ComputeHash(byteContents);
+				byte[] hashText_Byte;
+				using (SHA256CryptoServiceProvider hashText = new SHA256CryptoServiceProvider())
+					hashText_Byte = hashText.ComputeHash(byteContents);
 				//32Byte Hashed Text -> Int64 FirstPart Hash + SecondPart Hash + ThridPart Hash
 				Int64 hashCodeStart = BitConverter.ToInt64(hashText_Byte, 0);
 				Int64 hashCodeMedium = BitConverter.ToInt64(hashText_Byte, 8);

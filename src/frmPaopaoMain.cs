@@ -470,7 +470,7 @@ namespace Lorronix
                 var fname = Extentions.CahcePath(url, "avatar");
                 if (File.Exists(fname))
                 {
-                    return new Bitmap(fname);
+                    return Image.FromStream(new MemoryStream(File.ReadAllBytes(fname)));
                 }
                 using (WebClient wc = new WebClient())
                 {
@@ -478,18 +478,15 @@ namespace Lorronix
                     try
                     {
                         stream = wc.DownloadData(url);
+                        // 画像を読み込む
+                        var image = Image.FromStream(new MemoryStream(stream));
                         // キャッシュファイルに書き込む
                         using (var fs = new FileStream(fname, FileMode.Create))
                         {
                             fs.Write(stream, 0, stream.Length);
                             fs.Close();
                         }
-
-                        using (MemoryStream ms = new MemoryStream(stream))
-                        {
-                            // 画像を読み込む
-                            return Image.FromStream(ms);
-                        }
+                        return image;
                     }
                     catch (Exception)
                     {
@@ -508,10 +505,7 @@ namespace Lorronix
                     {
                         try
                         {
-                            using (MemoryStream ms = new MemoryStream(wc.DownloadData(url)))
-                            {
-                                image = Image.FromStream(ms);
-                            }
+                            image = Image.FromStream(new MemoryStream(wc.DownloadData(url)));
                         }
                         catch (Exception)
                         {
@@ -808,14 +802,14 @@ namespace Lorronix
                         attachType = eAttachType.Image;
                         break;
                     case ".mp4":
+                        if (attachFiles.Count != 0)
+                        {
+                            MessageBox.Show(string.Format("動画ファイルは１ファイルのみで添付ができます\n{0}", faileName),
+                                this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
+                        }
                         if (info.Length > 8 * 1024 * 1024)
                         {
-                            if (attachFiles.Count != 0)
-                            {
-                                MessageBox.Show(string.Format("動画ファイルは１ファイルのみで添付ができます\n{0}", faileName),
-                                    this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                                return;
-                            }
                             if (isOverSize) continue;
                             isOverSize = true;
                             MessageBox.Show(string.Format("ファイルサイズは 8MB までです\n{0}", faileName), this.Text,

@@ -54,11 +54,11 @@ namespace Lorronix
 
 		private void pnlToots_SizeChanged(object sender, EventArgs e)
 		{
-			// Records stack without gaps, e.g. heights 120 and 80 place them at y 0 and 120.
-			int y = 0;
+			// Records stack without gaps from the panel's scrolled origin, e.g. heights 120 and 80 place them at y 0 and 120.
+			int y = pnlToots.AutoScrollPosition.Y;
 			foreach (ControlStatusView view in views)
 			{
-				view.Location = new Point(0, y);
+				view.Location = new Point(pnlToots.AutoScrollPosition.X, y);
 				y += view.Height;
 			}
 		}

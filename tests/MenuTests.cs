@@ -33,6 +33,13 @@ namespace Lorronix.Tests
 					var views = App.Get<Panel>(window, "pnlToots").Controls.OfType<ControlStatusView>().OrderBy(v => v.Top).ToArray();
 					Assert.Equal(new[] { "@alice third", "@bob second", "first" }, views.Select(v => ControlInstanceView.PlaneString(v.Status.content)));
 					Assert.True(views[1].Top >= views[0].Bottom && views[0].Height > 0);
+
+					// Scrolled down, the records keep their places when the window is resized.
+					var panel = App.Get<Panel>(window, "pnlToots");
+					window.Height = views[0].Height * 2;
+					panel.AutoScrollPosition = new Point(0, views[0].Height);
+					window.Width += 20;
+					Assert.Equal(new[] { panel.AutoScrollPosition.Y, panel.AutoScrollPosition.Y + views[0].Height }, new[] { views[0].Top, views[1].Top });
 				}
 			}
 		}

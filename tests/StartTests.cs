@@ -74,11 +74,22 @@ namespace Lorronix.Tests
 				using (var stub = new Stub(port))
 				{
 					timer.Enabled = false;
-					app.Tab(3).paoInstance.pref.access_token = Crypto.Encrypt(stub.SignIn("alice"));
+					string alice = stub.SignIn("alice");
+					app.Tab(3).paoInstance.pref.access_token = Crypto.Encrypt(alice);
+					stub.Call(alice, "POST", $"/api/v1/statuses/{stub.Toot(alice, "older")["id"]}/favourite");
+					stub.Toot(alice, "newer");
 					var label = App.Get<Label>(app.Tab(3), "lblStatus");
 					App.Call(app.Tab(3), "lblStatus_DoubleClick", label, EventArgs.Empty);
 					Assert.True(App.Pump(5000, () => app.main.tabCtrl.TabPages[3].ImageKey == "home"));
 					Assert.Equal("ｽﾄﾘｰﾑ中", label.Text);
+
+					// A stream that ends reconnects from the label too, and the reload lists no record twice.
+					((StreamingClass.HttpStreamConnectionClass.IStreamEvent)app.Tab(3)).OnClosed(null);
+					App.Call(app.Tab(3), "lblStatus_DoubleClick", label, EventArgs.Empty);
+					Assert.True(App.Pump(5000, () => app.main.tabCtrl.TabPages[3].ImageKey == "home"));
+					foreach (int tab in new[] { 3, 0 })
+						Assert.Equal(new[] { "newer", "older" }, App.Toots(app.List(tab)).Select(s => ControlInstanceView.PlaneString(s.content)));
+					Assert.Single(App.Toots(app.List(1)));
 				}
 				Assert.True(App.Pump(5000, () => app.main.tabCtrl.TabPages[3].ImageKey == "down"));
 				Assert.Equal("切断", App.Get<Label>(app.Tab(3), "lblStatus").Text);

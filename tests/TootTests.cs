@@ -100,7 +100,9 @@ namespace Lorronix.Tests
 					label.PerformClick();
 					Assert.Equal("", label.Text);
 
-					Drop(app, images[1]);
+					File.WriteAllBytes("small.mp4", new byte[1]);
+					Drop(app, images[1], "small.mp4");
+					Assert.Equal("動画ファイルは１ファイルのみで添付ができます\nsmall.mp4", App.Messages.Last());
 					Type(app, "a picture");
 					var posted = stub.Call(alice, "GET", "/api/v1/timelines/home").Single();
 					Assert.Equal("image", (string)posted["media_attachments"].Single()["type"]);

@@ -83,6 +83,8 @@ namespace Lorronix.Tests
 				app.main.chkCachedAvatarImage.PerformClick();
 				string url = app.Tab(3).myAccount.avatar_static;
 				Assert.Equal(new Size(32, 32), app.main.GetCachedImage(url).Size);
+				Assert.Null(app.main.GetCachedImage(stub.Url + "/api/v1/timelines/tag/x"));
+				Assert.Null(app.main.GetCachedImage(stub.Url + "/api/v1/timelines/tag/x"));
 				Assert.Single(Directory.GetFiles(Program.PathCache));
 				stub.Dispose();
 				Assert.Equal(new Size(32, 32), app.main.GetCachedImage(url).Size);

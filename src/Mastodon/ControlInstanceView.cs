@@ -299,7 +299,7 @@ namespace Lorronix.Mastodon
 				myAccount = AccountClass.verify(httpConnection);
 			}
 			catch (Exception) {
-				return true;
+				myAccount = new AccountClass();
 			}
 			if (myAccount.acct == null) {
 				httpConnection.Close();
@@ -334,19 +334,23 @@ namespace Lorronix.Mastodon
 				allToots = StatusClass.GetPublicTimeline(httpConnection);
 				break;
 			}
+			// A reconnect inserts each record on top, so it adds the unlisted ones oldest first.
+			if (!isFirstLoad) Array.Reverse(allToots);
 			lvwToots.BeginUpdate();
 			foreach (var i in allToots)
 			{
-				AddRecord(paoInstance, i);
+				if (!IsListed(paoInstance, i.id)) AddRecord(paoInstance, i);
 			}
 			lvwToots.EndUpdate();
 
 			var fav = StatusClass.GetFavourites(httpConnection);
+			if (!isFirstLoad) Array.Reverse(fav);
 			foreach(var i in fav)
-				iPrimary.GetFavInstanceView().AddRecord(paoInstance, i);
+				if (!iPrimary.GetFavInstanceView().IsListed(paoInstance, i.id)) iPrimary.GetFavInstanceView().AddRecord(paoInstance, i);
 			httpConnection.Close();
 			isFirstLoad = false;
 
+			if (connection != null) connection.Dispose();
 			connection = new HttpConnectionClass(auth);
 			ConnectStream();
 
@@ -365,6 +369,7 @@ namespace Lorronix.Mastodon
 		{
 			// The stream's events Invoke on this view; under Mono that runs on the stream's thread until the handle exists (a tab never shown has none).
 			if (!IsHandleCreated) CreateHandle();
+			if (stream != null) stream.Dispose();
 			stream = new HttpStreamConnectionClass();
 			switch (streamingType)
 			{
@@ -492,6 +497,17 @@ namespace Lorronix.Mastodon
 		}
 
 
+		bool IsListed(PaoInstance instance, long id)
+		{
+			foreach (ListViewItem i in lvwToots.Items)
+			{
+				RecordInfo info = i.Tag as RecordInfo;
+				if (info.instance == instance && info.status.id == id) return true;
+			}
+			return false;
+		}
+
+
 		void UpdateRecord(StatusClass status)
 		{
 			foreach (ListViewItem i in lvwToots.Items)
@@ -571,12 +587,12 @@ namespace Lorronix.Mastodon
 				rec.myReplyTo = true;
 
 			string t;
-			foreach (Match i in regLinkTag.Matches(status.content))
+			foreach (Match i in regLinkTag.Matches(status.targetStatus.content))
 			{
 				bool save;
 				t = i.Groups[1].Value;
 				save = false;
-				foreach (var ii in rec.status.media_attachments){
+				foreach (var ii in status.targetStatus.media_attachments){
 					if (ii.text_url == t){
 						save = true;
 						break;
@@ -585,7 +601,7 @@ namespace Lorronix.Mastodon
 				if (save) continue;
 				
 				save = false;
-				foreach(var ii in rec.status.tags){
+				foreach(var ii in status.targetStatus.tags){
 					if(ii.url == t){
 						save = true;
 						break;
@@ -594,7 +610,7 @@ namespace Lorronix.Mastodon
 				if (save) continue;
 				
 				save = false;
-				foreach(var ii in status.mentions){
+				foreach(var ii in status.targetStatus.mentions){
 					if(ii.url == t){
 						save = true;
 						break;
@@ -839,25 +855,24 @@ namespace Lorronix.Mastodon
 					Image img = null;
 					if(Program.main.chkCachedAvatarImage.Checked){
 						string cacheFilename = Extentions.CahcePath(media.url, "image");
-						if (File.Exists(cacheFilename)) img = new Bitmap(cacheFilename);
+						if (File.Exists(cacheFilename)) img = Image.FromStream(new MemoryStream(File.ReadAllBytes(cacheFilename)));
 						else {
 							try {
 								using(var wc = new WebClient()){
 									byte[] img_bin = wc.DownloadData(media.url);
+									img = Image.FromStream(new MemoryStream(img_bin));
 									using(var fs = new FileStream(cacheFilename, FileMode.Create)) fs.Write(img_bin, 0, img_bin.Length);
-									using(var ms = new MemoryStream(img_bin)) img = Image.FromStream(ms);
 								}
 							}
-							catch(Exception){}
+							catch(Exception ex){ MessageBox.Show(ex.Message, iPrimary.GetAppTitle()); }
 						}
 					}
 					else {
 						try {
 							using(var wc = new WebClient())
-							using(var ms = new MemoryStream(wc.DownloadData(media.url)))
-								img = Image.FromStream(ms);
+								img = Image.FromStream(new MemoryStream(wc.DownloadData(media.url)));
 						}
-						catch(Exception){}
+						catch(Exception ex){ MessageBox.Show(ex.Message, iPrimary.GetAppTitle()); }
 					}
 					if (img != null){
 						var frm = new frmImgPreview(img);
