@@ -344,9 +344,10 @@ namespace Lorronix.Mastodon
 			lvwToots.EndUpdate();
 
 			var fav = StatusClass.GetFavourites(httpConnection);
+			var favView = iPrimary.GetFavInstanceView();
 			if (!isFirstLoad) Array.Reverse(fav);
 			foreach(var i in fav)
-				if (!iPrimary.GetFavInstanceView().IsListed(paoInstance, i.id)) iPrimary.GetFavInstanceView().AddRecord(paoInstance, i);
+				if (!favView.IsListed(paoInstance, i.id)) favView.AddRecord(paoInstance, i);
 			httpConnection.Close();
 			isFirstLoad = false;
 
