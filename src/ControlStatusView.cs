@@ -44,10 +44,10 @@ namespace Lorronix
 				else
 				{
 					avatar = iPrimary?.GetCachedImage(status.account.avatar_static);
-					name = ControlInstanceView.PlaneString(status.account.display_name_fix);
+					name = ControlInstanceView.PlainString(status.account.display_name_fix);
 					acct = "@" + status.account.unique_acct;
 					time = status.created_at.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss");
-					text = ControlInstanceView.PlaneStringMultiline(status.content);
+					text = ControlInstanceView.PlainStringMultiline(status.content);
 					if (!string.IsNullOrEmpty(status.spoiler_text))
 					{
 						text = status.spoiler_text + "\n" + text;

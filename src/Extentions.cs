@@ -33,7 +33,7 @@ namespace Lorronix
 			string hashString = strText.GetInt64HashCode().ToString("x16");		// 16 文字ゼロ埋め 16進
 			return hashString;
 		}
-		public static string CahcePath(this string url, string subFolder)
+		public static string CachePath(this string url, string subFolder)
 		{
 			string absPath;
 			try

@@ -11,9 +11,9 @@ namespace Lorronix
 			InitializeComponent();
 			Text = "@" + account.unique_acct;
 			picAvatar.Image = iAccess.GetCachedImage(account.avatar_static);
-			lblName.Text = ControlInstanceView.PlaneString(account.display_name_fix);
+			lblName.Text = ControlInstanceView.PlainString(account.display_name_fix);
 			lblAcct.Text = "@" + account.unique_acct;
-			txtNote.Text = ControlInstanceView.PlaneStringMultiline(account.note).Replace("\n", "\r\n");
+			txtNote.Text = ControlInstanceView.PlainStringMultiline(account.note).Replace("\n", "\r\n");
 			lblStatuses.Text = string.Format("トゥート {0}", account.statuses_count);
 			lblFollowing.Text = string.Format("フォロー {0}", account.following_count);
 			lblFollowers.Text = string.Format("フォロワー {0}", account.followers_count);

@@ -21,7 +21,7 @@ namespace Lorronix
         private const int MAX_TOOT_LENGTH = 500;
         public const int IndexTagSearch = 2;
         private static readonly Color grayColor = SystemColors.GrayText;
-        private static readonly Color alartColor = Color.FromArgb(255, 255, 100, 100);
+        private static readonly Color alertColor = Color.FromArgb(255, 255, 100, 100);
 
         private PaoPref pref = new PaoPref();
 
@@ -276,24 +276,24 @@ namespace Lorronix
                     ctl.Font, new Point(3, 1), grayColor, Color.Transparent);
             }
             int rest = MAX_TOOT_LENGTH - ctl.TextLength;
-            TextRenderer.DrawText(g, rest.ToString(), ctl.Font, bounds, rest < 30 ? alartColor : grayColor, Color.Transparent, TextFormatFlags.Bottom | TextFormatFlags.Right);
+            TextRenderer.DrawText(g, rest.ToString(), ctl.Font, bounds, rest < 30 ? alertColor : grayColor, Color.Transparent, TextFormatFlags.Bottom | TextFormatFlags.Right);
         }
 
         /// <summary>
         /// 画像リサイズ演算 
         /// </summary>
-        /// <param name="campusSize">リサイズ演算Rect</param>
+        /// <param name="canvasSize">リサイズ演算Rect</param>
         /// <param name="w">画像の幅</param>
         /// <param name="h">画像の高さ</param>
         /// <returns>リサイズ演算Rect</returns>
-        private static Size FitResize(Size campusSize, int w, int h)
+        private static Size FitResize(Size canvasSize, int w, int h)
         {
             Size rsz = new Size();
-            rsz.Height = campusSize.Height;
+            rsz.Height = canvasSize.Height;
             rsz.Width = w * rsz.Height / h;
-            if (rsz.Width > campusSize.Width)
+            if (rsz.Width > canvasSize.Width)
             {
-                rsz.Width = campusSize.Width;
+                rsz.Width = canvasSize.Width;
                 rsz.Height = h * rsz.Width / w;
             }
             return rsz;
@@ -467,7 +467,7 @@ namespace Lorronix
         {
             if (chkCachedAvatarImage.Checked)
             {
-                var fname = Extentions.CahcePath(url, "avatar");
+                var fname = Extentions.CachePath(url, "avatar");
                 if (File.Exists(fname))
                 {
                     return Image.FromStream(new MemoryStream(File.ReadAllBytes(fname)));
@@ -777,7 +777,7 @@ namespace Lorronix
             foreach (var fname in fnames)
             {
                 var info = new FileInfo(fname);
-                var faileName = Path.GetFileName(fname);
+                var fileName = Path.GetFileName(fname);
                 var ext = Path.GetExtension(fname).ToLower();
                 switch( ext)
                 {
@@ -787,7 +787,7 @@ namespace Lorronix
                     case ".jpeg":
                         if (attachType == eAttachType.Video)
                         {
-                            MessageBox.Show(string.Format("すでに動画が添付されています\n{0}", faileName), this.Text,
+                            MessageBox.Show(string.Format("すでに動画が添付されています\n{0}", fileName), this.Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
                         }
@@ -795,7 +795,7 @@ namespace Lorronix
                         {
                             if (isOverSize) continue;
                             isOverSize = true;
-                            MessageBox.Show(string.Format("ファイルサイズは 4MB までです\n{0}", faileName), this.Text,
+                            MessageBox.Show(string.Format("ファイルサイズは 4MB までです\n{0}", fileName), this.Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             continue;
                         }
@@ -804,7 +804,7 @@ namespace Lorronix
                     case ".mp4":
                         if (attachFiles.Count != 0)
                         {
-                            MessageBox.Show(string.Format("動画ファイルは１ファイルのみで添付ができます\n{0}", faileName),
+                            MessageBox.Show(string.Format("動画ファイルは１ファイルのみで添付ができます\n{0}", fileName),
                                 this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
                         }
@@ -812,7 +812,7 @@ namespace Lorronix
                         {
                             if (isOverSize) continue;
                             isOverSize = true;
-                            MessageBox.Show(string.Format("ファイルサイズは 8MB までです\n{0}", faileName), this.Text,
+                            MessageBox.Show(string.Format("ファイルサイズは 8MB までです\n{0}", fileName), this.Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             continue;
                         }
@@ -821,7 +821,7 @@ namespace Lorronix
                     default:
                         if (isIngoredFileType) continue;
                         isIngoredFileType = true;
-                        MessageBox.Show(string.Format("未対応のファイルです\n{0}", faileName), this.Text, 
+                        MessageBox.Show(string.Format("未対応のファイルです\n{0}", fileName), this.Text, 
                             MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         continue;
                 }
@@ -844,7 +844,7 @@ namespace Lorronix
                         if (!isSameFileExists)
                         {
                             isSameFileExists = true;
-                            MessageBox.Show(string.Format("同じファイルが添付済みです\n{0}", faileName), this.Text,
+                            MessageBox.Show(string.Format("同じファイルが添付済みです\n{0}", fileName), this.Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                         isSameFile = true;

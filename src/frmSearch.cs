@@ -45,19 +45,19 @@ namespace Lorronix
 				ControlInstanceView contInstance = tabPage.Tag as ControlInstanceView;
 				if (contInstance == null || contInstance.tabType != eTabType.Instance)
 					continue;
-				string instaceName = contInstance.paoInstance.name;
+				string instanceName = contInstance.paoInstance.name;
 				bool isHost = false;
 				foreach (ListViewItem item in lvwInstanses.Items)
 				{
-					if (item.Text != instaceName)
+					if (item.Text != instanceName)
 						continue;
 					isHost = true;
 					break;
 				}
 				if (isHost)
 					continue;
-				ListViewItem listitem = lvwInstanses.Items.Add(instaceName);
-				listitem.Text = instaceName;
+				ListViewItem listitem = lvwInstanses.Items.Add(instanceName);
+				listitem.Text = instanceName;
 				listitem.Tag = contInstance;
 				listitem.Checked = true;
 			}
@@ -167,7 +167,7 @@ namespace Lorronix
 				{
 					ListViewItem lviStatus = lvwResult.Items.Add(strHostname);
 					lviStatus.SubItems.Add("Toot").Tag = s;
-					lviStatus.SubItems.Add(ControlInstanceView.PlaneString(s.content));
+					lviStatus.SubItems.Add(ControlInstanceView.PlainString(s.content));
 					lviStatus.Tag = view;
 				}
 			}
@@ -221,12 +221,12 @@ namespace Lorronix
 			}
 		}
 		private void cmdAllUnselect_Click(object sender, EventArgs e)
-			=> InstanchAllCheck(false);
+			=> CheckAllInstances(false);
 
 		private void cmdAllSelect_Click(object sender, EventArgs e)
-			=> InstanchAllCheck(true);
+			=> CheckAllInstances(true);
 
-		private void InstanchAllCheck(bool isChecked)
+		private void CheckAllInstances(bool isChecked)
 		{
 			foreach (ListViewItem item in lvwInstanses.Items)
 				item.Checked = isChecked;

@@ -45,7 +45,7 @@ namespace Lorronix.Tests
 				App.OnDialog = dialog => SignIn(dialog, stub.Url, "alice@example.com", "alicepass");
 				app.Click("cmdNewInstance");
 				Assert.Equal(stub.Url, app.main.tabCtrl.TabPages[3].Text);
-				Assert.Equal(new[] { "newer", "older" }, App.Toots(app.List(0)).Select(s => ControlInstanceView.PlaneString(s.content)));
+				Assert.Equal(new[] { "newer", "older" }, App.Toots(app.List(0)).Select(s => ControlInstanceView.PlainString(s.content)));
 				Assert.True(App.Pump(5000, () => app.main.tabCtrl.TabPages[3].ImageKey == "home"));
 				Assert.Equal(stub.Url, Crypto.Decrypt(app.Tab(3).paoInstance.pref.server_name));
 				Assert.Equal("alice", app.Tab(3).myAccount.acct);

@@ -31,7 +31,7 @@ namespace Lorronix.Tests
 					var window = Application.OpenForms.OfType<frmReply>().Single();
 					App.Pump(200);
 					var views = App.Get<Panel>(window, "pnlToots").Controls.OfType<ControlStatusView>().OrderBy(v => v.Top).ToArray();
-					Assert.Equal(new[] { "@alice third", "@bob second", "first" }, views.Select(v => ControlInstanceView.PlaneString(v.Status.content)));
+					Assert.Equal(new[] { "@alice third", "@bob second", "first" }, views.Select(v => ControlInstanceView.PlainString(v.Status.content)));
 					Assert.True(views[1].Top >= views[0].Bottom && views[0].Height > 0);
 
 					// Scrolled down, the records keep their places when the window is resized.
@@ -106,7 +106,7 @@ namespace Lorronix.Tests
 					App.Click(view, "cmdDelete");
 					Assert.Equal(new[] { "削除しますか？", "削除しますか？" }, App.Messages);
 					Assert.Equal("bob", App.Toots(app.List(3)).Single().account.acct);
-					Assert.Equal("not yours", ControlInstanceView.PlaneString((string)stub.Call(alice, "GET", "/api/v1/timelines/home").Single()["content"]));
+					Assert.Equal("not yours", ControlInstanceView.PlainString((string)stub.Call(alice, "GET", "/api/v1/timelines/home").Single()["content"]));
 				}
 			}
 		}

@@ -25,7 +25,7 @@ namespace Lorronix.Tests
 					Assert.Equal(new[] { "総合", "お気に入り", "タグ検索", stub.Url }, app.main.tabCtrl.TabPages.Cast<TabPage>().Select(t => t.Text));
 					Assert.True(App.Pump(5000, () => app.main.tabCtrl.TabPages[3].ImageKey == "home"));
 					Assert.Equal("alice", app.Tab(3).myAccount.acct);
-					Assert.Equal("good morning", ControlInstanceView.PlaneString(App.Toots(app.List(3)).Single().content));
+					Assert.Equal("good morning", ControlInstanceView.PlainString(App.Toots(app.List(3)).Single().content));
 					Assert.Single(App.Toots(app.List(0)));
 				}
 			}
@@ -88,7 +88,7 @@ namespace Lorronix.Tests
 					App.Call(app.Tab(3), "lblStatus_DoubleClick", label, EventArgs.Empty);
 					Assert.True(App.Pump(5000, () => app.main.tabCtrl.TabPages[3].ImageKey == "home"));
 					foreach (int tab in new[] { 3, 0 })
-						Assert.Equal(new[] { "newer", "older" }, App.Toots(app.List(tab)).Select(s => ControlInstanceView.PlaneString(s.content)));
+						Assert.Equal(new[] { "newer", "older" }, App.Toots(app.List(tab)).Select(s => ControlInstanceView.PlainString(s.content)));
 					Assert.Single(App.Toots(app.List(1)));
 				}
 				Assert.True(App.Pump(5000, () => app.main.tabCtrl.TabPages[3].ImageKey == "down"));

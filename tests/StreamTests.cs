@@ -24,8 +24,8 @@ namespace Lorronix.Tests
 					Assert.True(App.Pump(5000, () => app.main.tabCtrl.TabPages[3].ImageKey == "home"));
 					string id = (string)stub.Toot(bob, "breaking")["id"];
 					Assert.True(App.Pump(5000, () => app.List(3).Items.Count == 2));
-					Assert.Equal("breaking", ControlInstanceView.PlaneString(App.Toots(app.List(3)).First().content));
-					Assert.Equal("breaking", ControlInstanceView.PlaneString(App.Toots(app.List(0)).First().content));
+					Assert.Equal("breaking", ControlInstanceView.PlainString(App.Toots(app.List(3)).First().content));
+					Assert.Equal("breaking", ControlInstanceView.PlainString(App.Toots(app.List(0)).First().content));
 
 					App.Get<CheckBox>(app.Tab(3), "chkNoSummary").Checked = true;
 					Assert.Equal("mute", app.main.tabCtrl.TabPages[3].ImageKey);
@@ -64,7 +64,7 @@ namespace Lorronix.Tests
 					app.main.tabCtrl.SelectedIndex = 0;
 					status.PerformClick();
 					Assert.Equal(3, app.main.tabCtrl.SelectedIndex);
-					Assert.Equal("@alice me", ControlInstanceView.PlaneString(App.Toots(app.List(3)).First().content));
+					Assert.Equal("@alice me", ControlInstanceView.PlainString(App.Toots(app.List(3)).First().content));
 					Assert.True(app.List(3).Items[0].Selected);
 					Assert.Equal("@bob@127.0.0.1", Application.OpenForms.OfType<frmAccountView>().Single().Text);
 				}
@@ -95,7 +95,7 @@ namespace Lorronix.Tests
 					Assert.True(App.Pump(5000, () => tab.ImageKey == "federated"));
 					stub.Toot(carol, "public again");
 					Assert.True(App.Pump(5000, () => app.List(3).Items.Count == 2));
-					Assert.Equal("public again", ControlInstanceView.PlaneString(App.Toots(app.List(3)).First().content));
+					Assert.Equal("public again", ControlInstanceView.PlainString(App.Toots(app.List(3)).First().content));
 				}
 			}
 		}

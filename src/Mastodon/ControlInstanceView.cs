@@ -115,7 +115,7 @@ namespace Lorronix.Mastodon
 
 
 
-		eServerStatus conectStat = eServerStatus.Disconnected;
+		eServerStatus connectStat = eServerStatus.Disconnected;
 
 		public Font ListFont
 		{
@@ -169,21 +169,21 @@ namespace Lorronix.Mastodon
 
 		readonly List<LinkImage> linkImages = new List<LinkImage>()
 		{
-			new LinkImage(){pattarn = @"https?://www\.pixiv\.net/member_illust\.php\?mode=medium&illust_id=[0-9]+", icon = Resources.pixiv},
+			new LinkImage(){pattern = @"https?://www\.pixiv\.net/member_illust\.php\?mode=medium&illust_id=[0-9]+", icon = Resources.pixiv},
 
-			new LinkImage(){pattarn = @"https?://live[0-9]*\.nicovideo\.jp/watch/lv[0-9]+", icon = Resources.nico},
-			new LinkImage(){pattarn = @"https?://nico\.ms/lv[0-9]+", icon = Resources.nico},
+			new LinkImage(){pattern = @"https?://live[0-9]*\.nicovideo\.jp/watch/lv[0-9]+", icon = Resources.nico},
+			new LinkImage(){pattern = @"https?://nico\.ms/lv[0-9]+", icon = Resources.nico},
 
-			new LinkImage(){pattarn = @"https?://www\.nicovideo\.jp/watch/sm[0-9]+", icon = Resources.nico},
-			new LinkImage(){pattarn = @"https?://nico\.ms/sm[0-9]+", icon = Resources.nico},
+			new LinkImage(){pattern = @"https?://www\.nicovideo\.jp/watch/sm[0-9]+", icon = Resources.nico},
+			new LinkImage(){pattern = @"https?://nico\.ms/sm[0-9]+", icon = Resources.nico},
 
-			new LinkImage(){pattarn = @"https?://www\.youtube\.com/.+\?v=[0-9a-zA-Z]+", icon = Resources.youtube},
-			new LinkImage(){pattarn = @"https?://youtu\.be/[0-9a-zA-Z]+", icon = Resources.youtube},
+			new LinkImage(){pattern = @"https?://www\.youtube\.com/.+\?v=[0-9a-zA-Z]+", icon = Resources.youtube},
+			new LinkImage(){pattern = @"https?://youtu\.be/[0-9a-zA-Z]+", icon = Resources.youtube},
 		};
 
 		class LinkImage
 		{
-			public string pattarn;
+			public string pattern;
 			public Image icon;
 		}
 
@@ -407,13 +407,13 @@ namespace Lorronix.Mastodon
 
 
 		/// <summary>プレーンテキストに変換(改行を残す)</summary>
-		public static string PlaneStringMultiline(string s)
+		public static string PlainStringMultiline(string s)
 		{
 			return ConvertEmoji(HtmlDecode(RemoveTagToMultiLine(s)));
 		}
 
 		/// <summary>プレーンテキストに変換</summary>
-		public static string PlaneString(string s)
+		public static string PlainString(string s)
 		{
 			return ConvertEmoji(HtmlDecode(RemoveTag(s)));
 		}
@@ -545,10 +545,10 @@ namespace Lorronix.Mastodon
 			item.Text = oStatus.created_at.ToLocalTime().ToString(tabType == eTabType.Fav ? "yyy/MM/dd HH:mm:ss" : "HH:mm:ss")
 				+ (status.reblog != null ? " B" : string.Empty);
 			item.SubItems.Add(rec.instance.name);
-			item.SubItems.Add(PlaneString(oStatus.account.display_name_fix));
-			item.SubItems.Add(PlaneString(s));
+			item.SubItems.Add(PlainString(oStatus.account.display_name_fix));
+			item.SubItems.Add(PlainString(s));
 
-			item.ToolTipText = PlaneString(RemoveTagToMultiLine(s));
+			item.ToolTipText = PlainString(RemoveTagToMultiLine(s));
 
 			var topItem = lvwToots.TopItem;
 
@@ -580,7 +580,7 @@ namespace Lorronix.Mastodon
 
 			for (int i = 0; i < linkImages.Count; i++)
 			{
-				if (Regex.IsMatch(decodeContent, linkImages[i].pattarn))
+				if (Regex.IsMatch(decodeContent, linkImages[i].pattern))
 					rec.linkImageIndex.Add(i);
 			}
 
@@ -676,7 +676,7 @@ namespace Lorronix.Mastodon
 
 
 
-		private void ChencgeStreamType(object sender, EventArgs e)
+		private void ChangeStreamType(object sender, EventArgs e)
 		{
 			if (tabType != eTabType.Instance) return;
 			if (paoInstance == null) return;
@@ -803,7 +803,7 @@ namespace Lorronix.Mastodon
 
 					for(int ic=0; ic<linkImages.Count; ic++)
 					{
-						if (Regex.IsMatch(s, linkImages[ic].pattarn)) {
+						if (Regex.IsMatch(s, linkImages[ic].pattern)) {
 							item.Image = linkImages[ic].icon;
 							break;
 						}
@@ -855,7 +855,7 @@ namespace Lorronix.Mastodon
 				else {
 					Image img = null;
 					if(Program.main.chkCachedAvatarImage.Checked){
-						string cacheFilename = Extentions.CahcePath(media.url, "image");
+						string cacheFilename = Extentions.CachePath(media.url, "image");
 						if (File.Exists(cacheFilename)) img = Image.FromStream(new MemoryStream(File.ReadAllBytes(cacheFilename)));
 						else {
 							try {
@@ -1139,15 +1139,15 @@ namespace Lorronix.Mastodon
 
 		private void lblStatus_DoubleClick(object sender, EventArgs e)
 		{
-			if (conectStat == eServerStatus.Down || conectStat == eServerStatus.Disconnected)
+			if (connectStat == eServerStatus.Down || connectStat == eServerStatus.Disconnected)
 				Connect();
 		}
 
 
 		void ChangeState(eServerStatus newStat)
 		{
-			if (conectStat == newStat) return;
-			conectStat = newStat;
+			if (connectStat == newStat) return;
+			connectStat = newStat;
 			iPrimary.ChangeServerStatus(paoInstance, newStat);
 		}
 
@@ -1174,7 +1174,7 @@ namespace Lorronix.Mastodon
 			frmShow.Show(this);
 		}
 
-		public StatusClass FindChacheStatus(long? id)
+		public StatusClass FindCachedStatus(long? id)
 		{
 			if(!(id is null))
 				foreach(ListViewItem record in lvwToots.Items)
@@ -1706,7 +1706,7 @@ namespace Lorronix.Mastodon
 			this.optHome.Text = "ホーム";
 			this.toolTip1.SetToolTip(this.optHome, "ホームタイムラインを表示します");
 			this.optHome.UseVisualStyleBackColor = true;
-			this.optHome.CheckedChanged += new EventHandler(this.ChencgeStreamType);
+			this.optHome.CheckedChanged += new EventHandler(this.ChangeStreamType);
 			// 
 			// optLocal
 			// 
@@ -1719,7 +1719,7 @@ namespace Lorronix.Mastodon
 			this.optLocal.Text = "ローカル";
 			this.toolTip1.SetToolTip(this.optLocal, "ローカルタイムラインを表示します");
 			this.optLocal.UseVisualStyleBackColor = true;
-			this.optLocal.CheckedChanged += new EventHandler(this.ChencgeStreamType);
+			this.optLocal.CheckedChanged += new EventHandler(this.ChangeStreamType);
 			// 
 			// optFederated
 			// 
@@ -1732,7 +1732,7 @@ namespace Lorronix.Mastodon
 			this.optFederated.Text = "連合";
 			this.toolTip1.SetToolTip(this.optFederated, "連合タイムラインを表示します");
 			this.optFederated.UseVisualStyleBackColor = true;
-			this.optFederated.CheckedChanged += new EventHandler(this.ChencgeStreamType);
+			this.optFederated.CheckedChanged += new EventHandler(this.ChangeStreamType);
 			// 
 			// lblStatus
 			// 

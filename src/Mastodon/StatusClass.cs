@@ -53,7 +53,7 @@ namespace Lorronix.Mastodon
 		/// <summary>Puts the toot's plain text and its URL on the clipboard.</summary>
 		public static void ToClipboard(StatusClass status)
 		{
-			Clipboard.SetText($"{ControlInstanceView.PlaneStringMultiline(status.content)}\r\n{status.url}");
+			Clipboard.SetText($"{ControlInstanceView.PlainStringMultiline(status.content)}\r\n{status.url}");
 		}
 
 		public static StatusClass[] GetTimeline(HttpConnectionClass connection)
