@@ -376,9 +376,9 @@ namespace Lorronix
             tabCtrl.SuspendLayout();
 
             // 先にインスタンスタブを生成する
-            foreach (var instanc in pref.paoInstances)
+            foreach (var instance in pref.paoInstances)
             {
-                AddInstanceTab(instanc);
+                AddInstanceTab(instance);
             }
             tabCtrl.SelectedIndex = pref.activeInstanceIndex;
             tabCtrl.ResumeLayout();
@@ -474,16 +474,16 @@ namespace Lorronix
                 }
                 using (WebClient wc = new WebClient())
                 {
-                    byte[] stream;
+                    byte[] data;
                     try
                     {
-                        stream = wc.DownloadData(url);
+                        data = wc.DownloadData(url);
                         // 画像を読み込む
-                        var image = Image.FromStream(new MemoryStream(stream));
+                        var image = Image.FromStream(new MemoryStream(data));
                         // キャッシュファイルに書き込む
                         using (var fs = new FileStream(fname, FileMode.Create))
                         {
-                            fs.Write(stream, 0, stream.Length);
+                            fs.Write(data, 0, data.Length);
                             fs.Close();
                         }
                         return image;
@@ -528,10 +528,10 @@ namespace Lorronix
             if (tab.tabType != ControlInstanceView.eTabType.Instance) return;
 
             // テキストボックスのあまり空行を削除する
-            var listt = txtToot.Text.TrimEnd();
-            if (listt.Length == 0) return;
+            var tootText = txtToot.Text.TrimEnd();
+            if (tootText.Length == 0) return;
 
-            if (listt.Length > MAX_TOOT_LENGTH)
+            if (tootText.Length > MAX_TOOT_LENGTH)
             {
                 MessageBox.Show(this, string.Format("文字数が {0}を超えています", MAX_TOOT_LENGTH),
                     this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -569,7 +569,7 @@ namespace Lorronix
             }
 
             var postingResult = PostingApi.Posting(tab.connection.auth,
-                listt, replyToID, ePostVisiblity,
+                tootText, replyToID, ePostVisiblity,
                 mediaIds
                 );
             if (postingResult.uri != null)
@@ -697,9 +697,9 @@ namespace Lorronix
             // リプライIDを記録する
             replyToID = status.id;
             // リプライ先ユーザーを文字列にする
-            var listt = "@" + string.Join(" @", acctList);
+            var mentions = "@" + string.Join(" @", acctList);
             // そつなく動くように@hoge を先頭で作成する
-            txtToot.Text = listt + " " + txtToot.Text;
+            txtToot.Text = mentions + " " + txtToot.Text;
             txtToot.Focus();
             txtToot.Select(txtToot.Text.Length, 0);
 
@@ -837,9 +837,9 @@ namespace Lorronix
                 }
                 // 同じファイルは添付できない
                 bool isSameFile = false;
-                foreach( var atat in this.attachFiles)
+                foreach( var attached in this.attachFiles)
                 {
-                    if (atat.fname.CompareTo(fname) == 0)
+                    if (attached.fname.CompareTo(fname) == 0)
                     {
                         if (!isSameFileExists)
                         {
@@ -1352,14 +1352,14 @@ namespace Lorronix
         public TabPage AddTagSearchTab(string q=null)
         {
             var tab = AddTootResultTab("タグ検索");
-            var pt = tab.Tag as ControlInstanceView;
-            tabCtrl.SelectedIndex = this.FindTabIndexFromTag(pt);
+            var view = tab.Tag as ControlInstanceView;
+            tabCtrl.SelectedIndex = this.FindTabIndexFromTag(view);
             if (q != null)
             {
                 q = q.Trim();
                 if (q.Length > 0)
                 {
-                    var txtTagSearch = pt.txtSearchValue;
+                    var txtTagSearch = view.txtSearchValue;
                     txtTagSearch.Text = q;
                     txtTagSearch.Focus();
                 }

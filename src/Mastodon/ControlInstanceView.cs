@@ -587,39 +587,39 @@ namespace Lorronix.Mastodon
 			if ((status.in_reply_to_account_id ?? -1) == summaryPage.myAccount.id)
 				rec.myReplyTo = true;
 
-			string t;
+			string url;
 			foreach (Match i in regLinkTag.Matches(status.targetStatus.content))
 			{
-				bool save;
-				t = i.Groups[1].Value;
-				save = false;
+				bool matched;
+				url = i.Groups[1].Value;
+				matched = false;
 				foreach (var ii in status.targetStatus.media_attachments){
-					if (ii.text_url == t){
-						save = true;
+					if (ii.text_url == url){
+						matched = true;
 						break;
 					}
 				}
-				if (save) continue;
+				if (matched) continue;
 				
-				save = false;
+				matched = false;
 				foreach(var ii in status.targetStatus.tags){
-					if(ii.url == t){
-						save = true;
+					if(ii.url == url){
+						matched = true;
 						break;
 					}
 				}
-				if (save) continue;
+				if (matched) continue;
 				
-				save = false;
+				matched = false;
 				foreach(var ii in status.targetStatus.mentions){
-					if(ii.url == t){
-						save = true;
+					if(ii.url == url){
+						matched = true;
 						break;
 					}
 				}
-				if (save) continue;
+				if (matched) continue;
 
-				rec.links.Add(t);
+				rec.links.Add(url);
 			}
 			AddRecord(rec);
 
@@ -1020,10 +1020,10 @@ namespace Lorronix.Mastodon
 			RecordInfo record = e.Item.Tag as RecordInfo;
 			Graphics g = e.Graphics;
 			StatusClass status = record.status.targetStatus;
-			bool Focused = e.Item.Focused;
+			bool focused = e.Item.Focused;
 			bool selected = e.Item.Selected;
 
-			if (Focused)
+			if (focused)
 				e.Graphics.FillRectangle(hilight, e.Bounds);
 			else{
 				if(record.myAccount || (status.reblogged ?? false))
@@ -1042,7 +1042,7 @@ namespace Lorronix.Mastodon
 				if (isRelativeTime){
 					TextRenderer.DrawText(
 						g, record.status.CreateAtRelativeTime, lvwToots.Font, e.Bounds,
-						Focused ? HilightText : ControlText,
+						focused ? HilightText : ControlText,
 						Transparent,
 						TextFormatFlags.Right | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix
 					);
@@ -1050,7 +1050,7 @@ namespace Lorronix.Mastodon
 				else{
 					TextRenderer.DrawText(
 						g, e.SubItem.Text, lvwToots.Font, e.Bounds,
-						Focused ? HilightText : ControlText,
+						focused ? HilightText : ControlText,
 						Transparent,
 						TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix
 					);
@@ -1059,7 +1059,7 @@ namespace Lorronix.Mastodon
 			case 1:
 				TextRenderer.DrawText(
 					g, e.SubItem.Text, lvwToots.Font, e.Bounds,
-					Focused ? HilightText : ControlText,
+					focused ? HilightText : ControlText,
 					Transparent,
 					TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix
 				);
@@ -1125,7 +1125,7 @@ namespace Lorronix.Mastodon
 			r.Width = e.Bounds.Width - r.Left + e.Bounds.Left;
 			TextRenderer.DrawText(
 				g, e.SubItem.Text, lvwToots.Font, r,
-				Focused ? HilightText : ControlText,
+				focused ? HilightText : ControlText,
 				Transparent,
 				TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix
 			);
