@@ -358,7 +358,7 @@ namespace Lorronix
             AddInstanceTab(null, "お気に入り", ControlInstanceView.eTabType.Fav, pref.favouritingPrefCommon).ImageIndex = 1;
             civFav = tabCtrl.TabPages[1].Tag as ControlInstanceView;
             AddTagSearchTab();
-            civTagSearch = tabCtrl.TabPages[2].Tag as ControlInstanceView;
+            civTagSearch = tabCtrl.TabPages[IndexTagSearch].Tag as ControlInstanceView;
             tabCtrl.SelectedIndex = 1;
             UpdateMenu();
 
@@ -1011,7 +1011,7 @@ namespace Lorronix
         {
             var txtQ = GetTagSearchView().txtSearchValue;
             txtQ.Text = q;
-            tabCtrl.SelectedIndex = 2;
+            tabCtrl.SelectedIndex = IndexTagSearch;
             txtQ.Focus();
         }
 
