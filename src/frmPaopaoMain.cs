@@ -638,10 +638,10 @@ namespace Lorronix
             var mic = sender as ToolStripMenuItem;
 
             // ぱぶりっく・あんりすと・ぷらいべーと・だいれくと 排他的
-            chkPublic.Checked = mic == chkPublic ? true : false;
-            chkUnlisted.Checked = mic == chkUnlisted ? true : false;
-            chkPrivate.Checked = mic == chkPrivate ? true : false;
-            chkDirect.Checked = mic == chkDirect ? true : false;
+            chkPublic.Checked = mic == chkPublic;
+            chkUnlisted.Checked = mic == chkUnlisted;
+            chkPrivate.Checked = mic == chkPrivate;
+            chkDirect.Checked = mic == chkDirect;
 
             // 現在のタブがインスタンスの場合のみ更新できる
             var instance = CurrentTab.paoInstance;
@@ -670,7 +670,7 @@ namespace Lorronix
         public void SetReplyStatus(ControlInstanceView.PaoInstance instance, StatusClass status)
         {
             // タブを変える
-            if ((object)instance != CurrentTab.paoInstance)
+            if (instance != CurrentTab.paoInstance)
             {
                 tabCtrl.SelectedIndex = FindTabIndexFromInstance(instance);
             }
@@ -962,7 +962,7 @@ namespace Lorronix
                 ControlInstanceView view = tab.Tag as ControlInstanceView;
 
                 // 参照同士の比較
-                if ((object)view.paoInstance == instance)
+                if (view.paoInstance == instance)
                     return view;
             }
             return null;
@@ -976,7 +976,7 @@ namespace Lorronix
                 var view = tabCtrl.TabPages[i].Tag as ControlInstanceView;
 
                 // 参照同士の比較
-                if ((object)view.paoInstance == instance)
+                if (view.paoInstance == instance)
                     return i;
             }
             return -1;

@@ -104,7 +104,7 @@ namespace Lorronix.Mastodon
 		private PrefCommon prefCommon;
 
 
-		readonly System.Text.RegularExpressions.Regex regLinkTag = new Regex(
+		readonly Regex regLinkTag = new Regex(
 			"<a +href=\"(?<url>.*?)\".*?>",
 			  RegexOptions.IgnoreCase
 			| RegexOptions.Singleline
@@ -542,7 +542,7 @@ namespace Lorronix.Mastodon
 				s = $"{oStatus.spoiler_text} {s}";
 			}
 
-			item.Text = oStatus.created_at.ToLocalTime().ToString(tabType == eTabType.Fav ? "yyy/MM/dd HH:mm:ss" : "HH:mm:ss")
+			item.Text = oStatus.created_at.ToLocalTime().ToString(tabType == eTabType.Fav ? "yyyy/MM/dd HH:mm:ss" : "HH:mm:ss")
 				+ (status.reblog != null ? " B" : string.Empty);
 			item.SubItems.Add(rec.instance.name);
 			item.SubItems.Add(PlainString(oStatus.account.display_name_fix));
