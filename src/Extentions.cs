@@ -30,8 +30,7 @@ namespace Lorronix
 		public static string GetInt64HashString(this string strText)
 		{
 			// Pads to 16 hex digits, e.g. 255 becomes 00000000000000ff.
-			string hashString = strText.GetInt64HashCode().ToString("x16");		// 16 文字ゼロ埋め 16進
-			return hashString;
+			return strText.GetInt64HashCode().ToString("x16");		// 16 文字ゼロ埋め 16進
 		}
 		public static string CachePath(this string url, string subFolder)
 		{

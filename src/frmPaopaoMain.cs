@@ -229,7 +229,6 @@ namespace Lorronix
                     this.pref.InitFont(this.Font);
                     fs.Close();
                 }
-#pragma warning disable CS0168
             } catch(Exception ex)
             {
                 MessageBox.Show("002:" + ex.Message, this.Text);
@@ -1060,8 +1059,7 @@ namespace Lorronix
             var g = e.Graphics;
             var ctl = sender as TabControl;
             var pg  = ctl.TabPages[e.Index];
-            var bounds = e.Bounds;
-            int s = bounds.Height;
+            int s = e.Bounds.Height;
             Rectangle rcIcon = new Rectangle(e.Bounds.Left, e.Bounds.Top, s, s);
             if (pg.ImageIndex >= 0)
             {
@@ -1271,8 +1269,7 @@ namespace Lorronix
             var view = this.cmdOpenWeb.Tag as ControlInstanceView;
             if (view == null) return;
 
-            var instanceName = view.paoInstance.name;
-            Program.OpenUrl(new StreamingClass.AuthenticateClass() { server = instanceName }.BaseUrl);
+            Program.OpenUrl(new StreamingClass.AuthenticateClass() { server = view.paoInstance.name }.BaseUrl);
         }
 
         private void cmdRemoveCachedAvatarImage_Click(object sender, EventArgs e)
@@ -1287,7 +1284,6 @@ namespace Lorronix
             {
                 Directory.Delete(Program.PathCache, true);
             }
-#pragma warning disable CS0168
             catch(Exception ex)
             {
                 MessageBox.Show(ex.Message, this.Text);

@@ -1021,7 +1021,6 @@ namespace Lorronix.Mastodon
 			Graphics g = e.Graphics;
 			StatusClass status = record.status.targetStatus;
 			bool focused = e.Item.Focused;
-			bool selected = e.Item.Selected;
 
 			if (focused)
 				e.Graphics.FillRectangle(hilight, e.Bounds);
