@@ -8,7 +8,7 @@ namespace Lorronix
 	public class ControlStatusView : UserControl
 	{
 		private const int AvatarSize = 48;
-		private const int Margin3 = 3;
+		private const int Spacing = 3;
 		private const TextFormatFlags BodyFlags = TextFormatFlags.WordBreak | TextFormatFlags.NoPrefix | TextFormatFlags.TextBoxControl;
 		private const TextFormatFlags LineFlags = TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis;
 
@@ -79,15 +79,15 @@ namespace Lorronix
 			}
 		}
 
-		private int TextLeft => Margin3 * 2 + AvatarSize;
-		private int BodyTop => Margin3 + textFont.Height + Margin3;
-		private int BodyWidth => Math.Max(1, ClientSize.Width - TextLeft - Margin3);
+		private int TextLeft => Spacing * 2 + AvatarSize;
+		private int BodyTop => Spacing + textFont.Height + Spacing;
+		private int BodyWidth => Math.Max(1, ClientSize.Width - TextLeft - Spacing);
 
 		private void UpdateHeight()
 		{
 			if (!fitHeight) return;
 			var body = TextRenderer.MeasureText(text, textFont, new Size(BodyWidth, int.MaxValue), BodyFlags);
-			Height = Math.Max(Margin3 * 2 + AvatarSize, BodyTop + body.Height + Margin3);
+			Height = Math.Max(Spacing * 2 + AvatarSize, BodyTop + body.Height + Spacing);
 		}
 
 		protected override void OnSizeChanged(EventArgs e)
@@ -103,17 +103,17 @@ namespace Lorronix
 			var g = e.Graphics;
 			if (avatar != null)
 			{
-				g.DrawImage(avatar, new Rectangle(Margin3, Margin3, AvatarSize, AvatarSize));
+				g.DrawImage(avatar, new Rectangle(Spacing, Spacing, AvatarSize, AvatarSize));
 			}
 			// Header: name and @name at the left, the time at the right.
 			int timeWidth = TextRenderer.MeasureText(time, textFont, Size.Empty, LineFlags).Width;
-			int timeLeft = ClientSize.Width - Margin3 - timeWidth;
-			TextRenderer.DrawText(g, time, textFont, new Rectangle(timeLeft, Margin3, timeWidth, textFont.Height), SystemColors.GrayText, LineFlags);
-			int headRight = timeLeft - Margin3 * 2;
+			int timeLeft = ClientSize.Width - Spacing - timeWidth;
+			TextRenderer.DrawText(g, time, textFont, new Rectangle(timeLeft, Spacing, timeWidth, textFont.Height), SystemColors.GrayText, LineFlags);
+			int headRight = timeLeft - Spacing * 2;
 			int nameWidth = Math.Min(TextRenderer.MeasureText(name, textFont, Size.Empty, LineFlags).Width, Math.Max(0, headRight - TextLeft));
-			TextRenderer.DrawText(g, name, textFont, new Rectangle(TextLeft, Margin3, nameWidth, textFont.Height), ForeColor, LineFlags);
+			TextRenderer.DrawText(g, name, textFont, new Rectangle(TextLeft, Spacing, nameWidth, textFont.Height), ForeColor, LineFlags);
 			int acctLeft = TextLeft + nameWidth;
-			TextRenderer.DrawText(g, acct, textFont, new Rectangle(acctLeft, Margin3, Math.Max(0, headRight - acctLeft), textFont.Height), SystemColors.GrayText, LineFlags);
+			TextRenderer.DrawText(g, acct, textFont, new Rectangle(acctLeft, Spacing, Math.Max(0, headRight - acctLeft), textFont.Height), SystemColors.GrayText, LineFlags);
 			TextRenderer.DrawText(g, text, textFont, new Rectangle(TextLeft, BodyTop, BodyWidth, ClientSize.Height - BodyTop), ForeColor, BodyFlags);
 		}
 	}

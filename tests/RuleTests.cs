@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Lorronix.Tests
 {
-	/// <summary>The rules that the jobs rest on.</summary>
+	/// <summary>Emoji, account names, relative times, the search interval, a refused sign-in and a cancelled stream.</summary>
 	public class RuleTests
 	{
 		[Fact]
