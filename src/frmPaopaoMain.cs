@@ -1256,11 +1256,11 @@ namespace Lorronix
                 }
             }
             if (index < 0) return;
-            var setting = tabCtrl.TabPages[index].Tag as ControlInstanceView;
-            if (setting.tabType != ControlInstanceView.eTabType.Instance) return;
+            var view = tabCtrl.TabPages[index].Tag as ControlInstanceView;
+            if (view.tabType != ControlInstanceView.eTabType.Instance) return;
 
             ctmTab.Show(tabCtrl, e.Location);
-            this.cmdOpenWeb.Tag = setting;
+            this.cmdOpenWeb.Tag = view;
             this.cmdRemoveInstanceHotMenu.Tag = index;
         }
 

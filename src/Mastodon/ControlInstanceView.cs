@@ -203,7 +203,7 @@ namespace Lorronix.Mastodon
 		private static readonly Brush control = SystemBrushes.Control;
 		private static readonly Brush windowColor = SystemBrushes.Window;
 
-		private static readonly Brush suserBrush = new SolidBrush(Color.FromArgb(255, 240, 255));
+		private static readonly Brush selectUserBrush = new SolidBrush(Color.FromArgb(255, 240, 255));
 
 
 
@@ -573,8 +573,8 @@ namespace Lorronix.Mastodon
 				instance = instance,
 				status = status,
 			};
-			var summaryPage = iPrimary.FindInstance(instance);
-			rec.myAccount = (status.account.id == summaryPage.myAccount.id);
+			var instanceView = iPrimary.FindInstance(instance);
+			rec.myAccount = (status.account.id == instanceView.myAccount.id);
 
 			string decodeContent = HttpUtility.UrlDecode(status.targetStatus.content).Replace("&amp;", "&");
 
@@ -584,7 +584,7 @@ namespace Lorronix.Mastodon
 					rec.linkImageIndex.Add(i);
 			}
 
-			if ((status.in_reply_to_account_id ?? -1) == summaryPage.myAccount.id)
+			if ((status.in_reply_to_account_id ?? -1) == instanceView.myAccount.id)
 				rec.myReplyTo = true;
 
 			string url;
@@ -701,13 +701,13 @@ namespace Lorronix.Mastodon
 
 		private void cmdFav_Click(object sender, EventArgs e)
 		{
-			var status = SelectedItem;
-			if (status == null) return;
-			var si = iPrimary.FindInstance(status.instance);
+			var record = SelectedItem;
+			if (record == null) return;
+			var si = iPrimary.FindInstance(record.instance);
 			if (si == null) return;
 			if ((bool)cmdFav.Tag)
 			{
-				var s = PostingApi.PostFavouriting(si.connection.auth, status.status.targetStatus.id);
+				var s = PostingApi.PostFavouriting(si.connection.auth, record.status.targetStatus.id);
 				if(!s.IsEmpty){
 					UpdateRecord(s);
 					iPrimary.GetFavInstanceView().AddRecord(si.paoInstance, s);
@@ -715,7 +715,7 @@ namespace Lorronix.Mastodon
 			}
 			else
 			{
-				var s = PostingApi.PostUnfavouriting(si.connection.auth, status.status.targetStatus.id);
+				var s = PostingApi.PostUnfavouriting(si.connection.auth, record.status.targetStatus.id);
 				if (!s.IsEmpty){
 					UpdateRecord(s);
 					iPrimary.GetFavInstanceView().RemoveRecord(s);
@@ -905,20 +905,20 @@ namespace Lorronix.Mastodon
 
 		private void cmdBoost_Click(object sender, EventArgs e)
 		{
-			var status = SelectedItem;
-			if (status == null) return;
-			var si = iPrimary.FindInstance(status.instance);
+			var record = SelectedItem;
+			if (record == null) return;
+			var si = iPrimary.FindInstance(record.instance);
 			if (si == null) return;
 
 			if ((bool)cmdBoost.Tag)
 			{
-				var s = PostingApi.PostReblogging(si.connection.auth, status.status.id);
+				var s = PostingApi.PostReblogging(si.connection.auth, record.status.id);
 				if(!s.IsEmpty)
 					UpdateRecord(s.reblog);
 			}
 			else
 			{
-				var s = PostingApi.PostUnreblogging(si.connection.auth, status.status.targetStatus.id);
+				var s = PostingApi.PostUnreblogging(si.connection.auth, record.status.targetStatus.id);
 				if (!s.IsEmpty)
 					UpdateRecord(s);
 			}
@@ -929,14 +929,14 @@ namespace Lorronix.Mastodon
 		{
 			if (MessageBox.Show("削除しますか？", Program.main.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes) return;
 
-			var status = SelectedItem;
-			if (status == null) return;
-			var si = iPrimary.FindInstance(status.instance);
+			var record = SelectedItem;
+			if (record == null) return;
+			var si = iPrimary.FindInstance(record.instance);
 			if (si == null) return;
 
-			PostingApi.DeletePost(si.connection.auth, status.status.id);
-			RemoveRecord(status.status);
-			if (tabType != eTabType.Instance) si.RemoveRecord(status.status);
+			PostingApi.DeletePost(si.connection.auth, record.status.id);
+			RemoveRecord(record.status);
+			if (tabType != eTabType.Instance) si.RemoveRecord(record.status);
 		}
 		
 
@@ -1030,7 +1030,7 @@ namespace Lorronix.Mastodon
 				else if (record.myReplyTo)
 					e.Graphics.FillRectangle(lightBlue, e.Bounds);
 				else if(selectUser == record.status.account.unique_acct)
-					e.Graphics.FillRectangle(suserBrush, e.Bounds);
+					e.Graphics.FillRectangle(selectUserBrush, e.Bounds);
 				else
 					e.Graphics.FillRectangle(windowColor, e.Bounds);
 			}
@@ -1187,9 +1187,9 @@ namespace Lorronix.Mastodon
 
 		private void cmdClipCopy_Click(object sender, EventArgs e)
 		{
-			var status = SelectedItem;
-			if (status == null) return;
-			StatusClass.ToClipboard(status.status.targetStatus);
+			var record = SelectedItem;
+			if (record == null) return;
+			StatusClass.ToClipboard(record.status.targetStatus);
 		}
 
 		private void lvwToots_KeyDown(object sender, KeyEventArgs e)
