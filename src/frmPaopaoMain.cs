@@ -428,7 +428,6 @@ namespace Lorronix
             if (tabCtrl.SelectedIndex < 0) return;
 
             GC.Collect();
-            var acct = status.account.unique_acct;
             recInfo.Status = status.targetStatus;
 
             var selectedInstance = FindInstance(instance);
