@@ -193,10 +193,13 @@ namespace Lorronix
 
 		/// <summary>
 		/// columnWidth holds one entry per result column, index-matched to clmHost, clmType and
-		/// clmResult.
+		/// clmResult. Every column is saved, as all three are restored together.
 		/// </summary>
 		private void lvwResult_ColumnWidthChanged(object sender, ColumnWidthChangedEventArgs e)
-			=> pref.columnWidth[e.ColumnIndex] = lvwResult.Columns[e.ColumnIndex].Width;
+		{
+			foreach (ColumnHeader c in lvwResult.Columns)
+				pref.columnWidth[c.Index] = c.Width;
+		}
 
 		private void lvwResult_DoubleClick(object sender, EventArgs e)
 		{

@@ -46,6 +46,7 @@ namespace Lorronix.Tests
 				{
 					string[] rows = null, texts = null;
 					string status = null;
+					int typeWidth = 0;
 					bool couldSearchWithNone = true;
 					App.OnDialog = dialog =>
 					{
@@ -62,6 +63,7 @@ namespace Lorronix.Tests
 						rows = result.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
 						texts = result.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).ToArray();
 						status = App.Get<ToolStripStatusLabel>(dialog, "lblStatus").Text;
+						typeWidth = result.Columns[1].Width;
 						result.Columns[0].Width = 77;
 						dialog.ClientSize = new System.Drawing.Size(500, 400);
 
@@ -87,9 +89,16 @@ namespace Lorronix.Tests
 					Assert.Equal(77, pref.columnWidth[0]);
 					Assert.True(pref.isLocal);
 					System.Drawing.Size size = default;
-					App.OnDialog = dialog => { size = dialog.ClientSize; dialog.Close(); };
+					int reopenedTypeWidth = 0;
+					App.OnDialog = dialog =>
+					{
+						size = dialog.ClientSize;
+						reopenedTypeWidth = App.Get<ListView>(dialog, "lvwResult").Columns[1].Width;
+						dialog.Close();
+					};
 					app.Click("cmdSearch");
 					Assert.Equal(pref.size, size);
+					Assert.Equal(typeWidth, reopenedTypeWidth);
 				}
 			}
 		}
